@@ -1,0 +1,9 @@
+namespace Ralvinix.Hops.I2c.Subsystem.Gpio
+{
+    public class PoquitoMezzanineGpio : AbstractGpio
+    {
+        public PoquitoMezzanineGpio(uint handle)
+        {
+        }
+    }
+}

@@ -1,0 +1,77 @@
+using Ralvinix.Hops.I2c.Element;
+using Ralvinix.Hops.I2c.Subsystem.TinaPt100;
+using Ralvinix.Hops.I2c.System;
+namespace Ralvinix.Hops.I2c.Subsystem.Ldd
+{
+    public class MiniX640Ldd : LocoLdd
+    {
+        public MiniX640Ldd(uint handle)
+            : base(handle)
+        {
+            PowerLimCmd = new DacElement("Power Lim Cmd (W)", new Ad5254Dac(handle, 0x58, 2), FullScalePowerWattsValue);
+            PowerCmd = new DacElement("Power Cmd (W)", new X9119Dac(handle, 0x52), FullScalePowerWattsValue);
+            PowerAct = new AdcElement("Power Act Alt (W)", new Ads7828Adc(handle, 0x90, 5), FullScalePowerWattsValue);
+            PowerActAdc = new AdcElement("Power Act Alt (0-4095)", new Ads7828Adc(handle, 0x90, 5));
+            PhotodiodeGain = new DacElement("Photodiode Gain (0-1023)", new X9119Dac(handle, 0x54));
+            FullScaleCurrent = new MemoryElement<float>("Full Scale Current (A)", new M24c64Memory<float>(handle, (byte)164, (ushort)372));
+            FullScalePower = new MemoryElement<float>("Full Scale Power (W)", new M24c64Memory<float>(handle, (byte)164, (ushort)368));
+            FullScalePowerWattsValue = 10.0;
+        }
+        protected double FullScalePowerWattsValue { get; set; }
+
+        public override void Initialize()
+        {
+            base.Initialize();
+
+            try
+            {
+                FullScalePowerWattsValue = FullScalePower.Read();
+            }
+            catch 
+            {
+            }
+            if(!double.IsNaN(FullScalePowerWattsValue))
+            {
+                try
+                {
+                    PowerLimCmd.FullScale = FullScalePowerWattsValue;
+                }
+                catch {}
+                try
+                {
+                    PowerCmd.FullScale = FullScalePowerWattsValue;
+                }
+                catch {}
+                try
+                {
+                    PowerAct.FullScale = FullScalePowerWattsValue;
+                }
+                catch {}
+                try
+                {
+                    HeadPowerLimCmd.FullScale = FullScalePowerWattsValue;
+                }
+                catch {}
+                try
+                {
+                    HeadPowerActUV.FullScale = FullScalePowerWattsValue;
+                }
+                catch {}
+                try
+                {
+                    HeadPowerActIR.FullScale = FullScalePowerWattsValue;
+                }
+                catch {}
+           }
+        }
+   }
+
+    public class MiniXAxLdd : MiniX640Ldd
+    {
+        public MiniXAxLdd(uint handle)
+            : base(handle)
+        {
+        }
+    }
+
+}

@@ -1,0 +1,36 @@
+namespace Ralvinix.Hops.I2c.Subsystem.HeadEeprom
+{
+    using global::System.Collections.Generic;
+    using Ralvinix.Hops.I2c.Element;
+
+    /// <summary>
+    /// Head EEPROM of a LoCo FAP mux head, holding only the head type.
+    /// </summary>
+    public class LocoFapMuxHeadEeprom : AbstractHeadEeprom
+    {
+        #region Constructors
+
+        public LocoFapMuxHeadEeprom(uint handle)
+        {
+            CreateCommonItems(handle, 0xA4);
+        }
+
+        #endregion
+
+        #region Methods
+
+        public void CreateCommonItems(uint handle, byte address)
+        {
+            HeadType = new MemoryElement<string>("Head Type", new M24c64Memory<string>(handle, address, 256));
+        }
+
+        public override void AddElements(ref List<PrimitiveElement> list)
+        {
+            base.AddElements(ref list);
+            AddDummy("********** HEAD DATA **********", ref list);
+            Add(HeadType, ref list);
+        }
+
+        #endregion
+    }
+}

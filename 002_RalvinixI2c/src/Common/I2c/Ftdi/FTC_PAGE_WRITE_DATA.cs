@@ -1,0 +1,11 @@
+namespace Ralvinix.I2c.Ftdi
+{
+	/// <summary>
+	/// Used to set up the structure that can be passed to "FT_PAGE_WRITE_DATA".
+	/// </summary>
+	public struct FTC_PAGE_WRITE_DATA
+	{
+		public uint NumPages;
+		public uint NumBytesPerPage;
+	};
+}

@@ -1,0 +1,6 @@
+namespace Ralvinix.Rs232
+{
+    public class Watlow96
+    {
+    }
+}

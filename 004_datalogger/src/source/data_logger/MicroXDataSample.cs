@@ -1,0 +1,312 @@
+using System;
+using Ralvinix.Hops.Facade;
+
+namespace HOPS_Data_Logger
+{
+    class MicroXDataSample : DataSample
+    {
+        public override string GetHeaderLine()
+        {
+            System.Text.StringBuilder header = new System.Text.StringBuilder();
+            header.Append("Sample (G18.1)" + "\t");
+            header.Append("Date Time" + "\t");
+            header.Append("Elapsed Time (hr)" + "\t");
+            header.Append("Head Hours (hr)" + "\t");
+            header.Append("FAP Hours (hr)" + "\t");
+            header.Append("Detector Power (W)" + "\t");
+
+            header.Append("Controller Power (W)" + "\t");
+            header.Append("Controller Current (A)" + "\t");
+            header.Append("Resonator Temp (degC)" + "\t");
+            header.Append("BRF Temp (degC)" + "\t");
+            header.Append("SHG Temp (degC)" + "\t");
+            header.Append("THG Temp (degC)" + "\t");
+            header.Append("Etalon Temp (degC)" + "\t");
+            header.Append("Heat Sink Temp (degC)" + "\t");
+            header.Append("Resonator Drive (V)" + "\t");
+            header.Append("BRF Drive (V)" + "\t");
+            header.Append("SHG Drive (V)" + "\t");
+            header.Append("THG Drive (V)" + "\t");
+            header.Append("Etalon Drive (V)" + "\t");
+            header.Append("Legacy Fault (hex)" + "\t");
+            header.Append("Head Fault (hex)" + "\t");
+            header.Append("Head Fault Latch (hex)" + "\t");
+            header.Append("A Temp Sense (adc)" + "\t");
+            header.Append("B Temp Sense (adc)" + "\t");
+            header.Append("C Temp Sense (adc)" + "\t");
+            header.Append("D Temp Sense (adc)" + "\t");
+            header.Append("Resonator Temp Sense (adc)" + "\t");
+            header.Append("Heat Sink Temp Sense (adc)" + "\t");
+            header.Append("Photodiode (adc)" + "\t");
+            header.Append("Microcontroller Temp Sense (adc)" + "\t");
+            header.Append("Head DAC1 Output (dac)" + "\t");
+            header.Append("Head DAC2 Output (dac)" + "\t");
+            header.Append("A Heater PWM (%)" + "\t");
+            header.Append("B Heater PWM (%)" + "\t");
+            header.Append("C Heater PWM (%)" + "\t");
+            header.Append("D Heater PWM (%)" + "\t");
+            header.Append("Head GPIOA (hex)" + "\t");
+            header.Append("Head GPIOB (hex)" + "\t");
+            header.Append("Head GPIOC (hex)" + "\t");
+            header.Append("Head GPIOD (hex)" + "\t");
+            header.Append("Annotation");
+            return header.ToString();
+        }
+
+        public override string GetDataLine(int sampleCount, double totalHours)
+        {
+            System.Text.StringBuilder output = new System.Text.StringBuilder();
+
+            output.Append(sampleCount + "\t");
+            output.Append(DateTime.ToString() + "\t");
+            output.Append(String.Format("{0:0.0000}\t", totalHours));
+            output.Append(String.Format("{0:0.0000}\t", HeadHours));
+            output.Append(String.Format("{0:0.0000}\t", FapHours));
+            output.Append(String.Format("{0:0.0000}\t", DetectorPowerWatts));
+
+            output.Append(String.Format("{0:0.0000}\t", ControllerPowerWatts));
+            output.Append(String.Format("{0:0.0000}\t", ControllerCurrentAmps));
+            output.Append(String.Format("{0:0.0000}\t", MainTempDegC));
+            output.Append(String.Format("{0:0.0000}\t", BrfTempDegC));
+            output.Append(String.Format("{0:0.0000}\t", ShgTempDegC));
+            output.Append(String.Format("{0:0.0000}\t", ThgTempDegC));
+            output.Append(String.Format("{0:0.0000}\t", EtalonTempDegC));
+            output.Append(String.Format("{0:0.0000}\t", HeatSinkTempDegC));
+            output.Append(String.Format("{0:0.0000}\t", MainDriveVolt));
+            output.Append(String.Format("{0:0.0000}\t", BrfDriveVolt));
+            output.Append(String.Format("{0:0.0000}\t", ShgDriveVolt));
+            output.Append(String.Format("{0:0.0000}\t", ThgDriveVolt));
+            output.Append(String.Format("{0:0.0000}\t", EtalonDriveVolt));
+            output.Append(String.Format("0X{0:X4}\t", LegacyFault));
+            output.Append(String.Format("0X{0:X8}\t", HeadFault));
+            output.Append(String.Format("0X{0:X8}\t", HeadFaultLatch));
+
+            output.Append(String.Format("{0:0.0000}\t", HeadAdc.Replace(",", "\t")));
+            output.Append(String.Format("{0:0.0000}\t", HeadDac.Replace(",", "\t")));
+            output.Append(String.Format("{0:0.0000}\t", HeadPwm.Replace(",", "\t")));
+            output.Append(String.Format("{0:0.0000}\t", HeadGpio.Replace(",", "\t")));
+
+            output.Append(Annotation);
+            return output.ToString();
+        }
+        public override void ReadLaserForTimer(ILaserFacade facade)
+        {
+            base.ReadLaserForTimer(facade);
+            //Get readings from laser
+            try
+            {
+                Mode = ((facade as ILdd).IsCurrentMode()
+                         ? CurrentPowerMode.Current
+                         : CurrentPowerMode.Power);
+            }
+            catch
+            {
+                Mode = CurrentPowerMode.Unknown;
+            }
+            if (Mode == CurrentPowerMode.Current)
+            {
+                try
+                {
+                    Command = (facade as ILdd).GetCurrentSetpoint();
+                }
+                catch
+                {
+                    Command = 0;
+                }
+            }
+            else if (Mode == CurrentPowerMode.Power)
+            {
+                try
+                {
+                    Command = (facade as ILdd).GetPowerSetpoint();
+                }
+                catch
+                {
+                    Command = 0;
+                }
+            }
+            else
+            {
+                Command = 0;
+            }
+            DateTime = DateTime.Now;
+            try
+            {
+                HeadHours = (facade as ITime).GetHeadHours();
+            }
+            catch
+            {
+                HeadHours = -1;
+            }
+            try
+            {
+                FapHours = (facade as ITime).GetFapHours();
+            }
+            catch
+            {
+                FapHours = -1;
+            }
+            try
+            {
+                ControllerPowerWatts = (facade as ILdd).GetPowerSense();
+            }
+            catch
+            {
+                ControllerPowerWatts = -1;
+            }
+            try
+            {
+                ControllerCurrentAmps = (facade as ILdd).GetCurrentSense();
+            }
+            catch
+            {
+                ControllerCurrentAmps = -1;
+            }
+            try
+            {
+                MainTempDegC = (facade as ITempMain).GetMainTempSenseDegC();
+            }
+            catch
+            {
+                MainTempDegC = -1;
+            }
+            try
+            {
+                BrfTempDegC = (facade as ITempBrf).GetBrfTempSenseDegC();
+            }
+            catch
+            {
+                BrfTempDegC = -1;
+            }
+            try
+            {
+                ShgTempDegC = (facade as ITempShg).GetShgTempSenseDegC();
+            }
+            catch
+            {
+                ShgTempDegC = -1;
+            }
+            try
+            {
+                ThgTempDegC = (facade as ITempThg).GetThgTempSenseDegC();
+            }
+            catch
+            {
+                ThgTempDegC = -1;
+            }
+            try
+            {
+                EtalonTempDegC = (facade as ITempEta).GetEtaTempSenseDegC();
+            }
+            catch
+            {
+                EtalonTempDegC = -1;
+            }
+            try
+            {
+                HeatSinkTempDegC = double.Parse(facade.SendCommand("?THS"));
+            }
+            catch
+            {
+                HeatSinkTempDegC = -1;
+            }
+            try
+            {
+                MainDriveVolt = (facade as ITempMain).GetMainTempDriveVolt();
+            }
+            catch
+            {
+                MainDriveVolt = -1;
+            }
+            try
+            {
+                BrfDriveVolt = (facade as ITempBrf).GetBrfTempDriveVolt();
+            }
+            catch
+            {
+                BrfDriveVolt = -1;
+            }
+            try
+            {
+                ShgDriveVolt = (facade as ITempShg).GetShgTempDriveVolt();
+            }
+            catch
+            {
+                ShgDriveVolt = -1;
+            }
+            try
+            {
+                ThgDriveVolt = (facade as ITempThg).GetThgTempDriveVolt();
+            }
+            catch
+            {
+                ThgDriveVolt = -1;
+            }
+            try
+            {
+                EtalonDriveVolt = (facade as ITempEta).GetEtaTempDriveVolt();
+            }
+            catch
+            {
+                EtalonDriveVolt = -1;
+            }
+            try
+            {
+                LegacyFault = (facade as IFault).GetLegacyFault();
+            }
+            catch
+            {
+                LegacyFault = 0;
+            }
+            try
+            {
+                HeadFault = (facade as IFault).GetHeadFault();
+            }
+            catch
+            {
+                HeadFault = 0;
+            }
+            try
+            {
+                HeadFaultLatch = (facade as IFault).GetHeadFaultLatch();
+            }
+            catch
+            {
+                HeadFaultLatch = 0;
+            }
+            try
+            {
+                HeadAdc = (facade as IDiagnostic).GetHeadAdc();
+            }
+            catch
+            {
+                HeadAdc = string.Empty;
+            }
+            try
+            {
+                HeadDac = (facade as IDiagnostic).GetHeadDac();
+            }
+            catch
+            {
+                HeadDac = string.Empty;
+            }
+            try
+            {
+                HeadPwm = (facade as IDiagnostic).GetHeadPwm();
+            }
+            catch
+            {
+                HeadPwm = string.Empty;
+            }
+            try
+            {
+                HeadGpio = (facade as IDiagnostic).GetHeadGpio();
+            }
+            catch
+            {
+                HeadGpio = string.Empty;
+            }
+            Annotation = "#";
+        }
+    }
+}

@@ -1,0 +1,9 @@
+namespace HOPS_Data_Logger
+{
+    public enum CurrentPowerMode
+    {
+        Current,
+        Power,
+        Unknown
+    };
+}

@@ -1,0 +1,9 @@
+namespace HOPS_Data_Logger
+{
+    public enum HeadType
+    {
+        G18,
+        MicroX,
+        Unknown
+    };
+}
