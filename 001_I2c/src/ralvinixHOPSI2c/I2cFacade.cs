@@ -212,9 +212,7 @@ namespace Ralvinix.Hops.I2c.Facade
 
         public bool GetEtaTempFault()
         {
-            return Get(Eta.OverTemp.Read) ||
-                   Get(Eta.UnderTemp.Read) ||
-                   Get(Eta.Fault.Read);
+            return (Eta.OverTemp != null && Get(Eta.OverTemp.Read)) || (Eta.UnderTemp != null && Get(Eta.UnderTemp.Read)) || (Eta.Fault != null && Get(Eta.Fault.Read));
         }
 
         public bool GetEtaTempBreakInterlock()
@@ -516,9 +514,7 @@ namespace Ralvinix.Hops.I2c.Facade
 
         public bool GetThgTempFault()
         {
-            return Get(Thg.OverTemp.Read) ||
-                   Get(Thg.UnderTemp.Read) ||
-                   Get(Thg.Fault.Read);
+            return (Thg.OverTemp != null && Get(Thg.OverTemp.Read)) || (Thg.UnderTemp != null && Get(Thg.UnderTemp.Read)) || (Thg.Fault != null && Get(Thg.Fault.Read));
         }
 
         public bool GetThgTempBreakInterlock()
@@ -844,9 +840,7 @@ namespace Ralvinix.Hops.I2c.Facade
 
         public bool GetShgTempFault()
         {
-            return Get(Shg.OverTemp.Read) ||
-                   Get(Shg.UnderTemp.Read) ||
-                   Get(Shg.Fault.Read);
+            return (Shg.OverTemp != null && Get(Shg.OverTemp.Read)) || (Shg.UnderTemp != null && Get(Shg.UnderTemp.Read)) || (Shg.Fault != null && Get(Shg.Fault.Read));
         }
 
         public bool GetShgTempBreakInterlock()
@@ -2402,9 +2396,7 @@ namespace Ralvinix.Hops.I2c.Facade
 
         public bool GetLboTempFault()
         {
-            return Get(Lbo.OverTemp.Read) ||
-                   Get(Lbo.UnderTemp.Read) ||
-                   Get(Lbo.Fault.Read);
+            return (Lbo.OverTemp != null && Get(Lbo.OverTemp.Read)) || (Lbo.UnderTemp != null && Get(Lbo.UnderTemp.Read)) || (Lbo.Fault != null && Get(Lbo.Fault.Read));
         }
 
         public bool GetLboTempBreakInterlock()
@@ -2706,9 +2698,7 @@ namespace Ralvinix.Hops.I2c.Facade
 
         public bool GetBrfTempFault()
         {
-            return Get(Brf.OverTemp.Read) ||
-                   Get(Brf.UnderTemp.Read) ||
-                   Get(Brf.Fault.Read);
+            return (Brf.OverTemp != null && Get(Brf.OverTemp.Read)) || (Brf.UnderTemp != null && Get(Brf.UnderTemp.Read)) || (Brf.Fault != null && Get(Brf.Fault.Read));
         }
 
         public bool GetBrfTempBreakInterlock()
@@ -3228,6 +3218,8 @@ namespace Ralvinix.Hops.I2c.Facade
 				{
 					return LaserSystemType.G10Ax;
 				}
+				else if (type == typeof(Ralvinix.Hops.I2c.System.LocoSystem)) { return LaserSystemType.Loco; }
+				else if (type == typeof(Ralvinix.Hops.I2c.System.LocoFapMuxSystem)) { return LaserSystemType.LocoFapMux; }
 				else if (type == typeof(Ralvinix.Hops.I2c.System.Mini00System))
 				{
 					return LaserSystemType.Mini00;

@@ -1,6 +1,6 @@
 namespace Ralvinix.Hops.I2c.System
 {
-    using Ralvinix.I2c.I2cBridges;
+    using static Ralvinix.I2c.I2cBridges;
     using Ralvinix.Hops.I2c.Subsystem.ControllerEeprom;
     using Ralvinix.Hops.I2c.Subsystem.MainTemp;
     using Ralvinix.Hops.I2c.Subsystem.Ldd;

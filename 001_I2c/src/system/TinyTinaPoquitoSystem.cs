@@ -1,7 +1,7 @@
 namespace Ralvinix.Hops.I2c.System
 {
     using global::System;
-    using Ralvinix.I2c.I2cBridges;
+    using static Ralvinix.I2c.I2cBridges;
     using Ralvinix.Hops.I2c.Subsystem;
     using Ralvinix.Hops.I2c.Subsystem.ControllerEeprom;
     using Ralvinix.Hops.I2c.Subsystem.Adc;

@@ -18,7 +18,7 @@ namespace Ralvinix.I2c
 
         private I2cBridges() { }
 
-        public enum Bridge { None = 0, Freescale, Ftdi, IPortAI, IPortAfm, Nxp };
+        public enum Bridge { None = 0, Freescale, Ftdi, IPortAI, IPortAfm, Nxp, ComPort, Libusb0, Hid, Beaglebone, Rs232 };
 
         public uint CountMatchTwo { get; set; }
 

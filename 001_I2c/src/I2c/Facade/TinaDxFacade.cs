@@ -1,6 +1,6 @@
 using Ralvinix.Hops.I2c.Facade;
 using Ralvinix.Hops.I2c.System;
-using Ralvinix.I2c.I2cBridges;
+using static Ralvinix.I2c.I2cBridges;
 
 namespace Ralvinix.Hops.I2c.Factory
 {

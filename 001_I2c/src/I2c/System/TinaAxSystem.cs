@@ -2,7 +2,7 @@ using Ralvinix.Hops.I2c.Subsystem.ControllerEeprom;
 using Ralvinix.Hops.I2c.Subsystem.HeadEeprom;
 using Ralvinix.Hops.I2c.Subsystem.HeadTempCal;
 using Ralvinix.Hops.I2c.Subsystem.MainTemp;
-using Ralvinix.I2c.I2cBridges;
+using static Ralvinix.I2c.I2cBridges;
 using Adc = Ralvinix.Hops.I2c.Subsystem.Adc;
 using Gpio = Ralvinix.Hops.I2c.Subsystem.Gpio;
 using Ldd = Ralvinix.Hops.I2c.Subsystem.Ldd;

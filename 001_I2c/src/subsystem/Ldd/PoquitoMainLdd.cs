@@ -24,6 +24,8 @@ namespace Ralvinix.Hops.I2c.Subsystem.Ldd
                 new Ads7828Adc(handle, 0x90, 2), fullScaleWatts);
             PowerActAdc = new AdcElement("Power Act Alt (0-4095)",
                 new Ads7828Adc(handle, 0x90, 2));
+            FullScalePower = new MemoryElement<float>("Full Scale Power (W)",
+                new M24c64Memory<float>(handle, 0xA4, 368));
 
         }
 

@@ -1,6 +1,5 @@
 using Ralvinix.I2c.Bridge;
 using Ralvinix.I2c.Ftdi;
-using Ralvinix.I2c.PortAfm;
 
 namespace Ralvinix.I2c
 {

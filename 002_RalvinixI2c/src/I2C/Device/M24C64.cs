@@ -99,7 +99,7 @@ namespace Ralvinix.I2c.Device
             {
                 Console.WriteLine("float");
                 float value = (float)(object)data;
-                UInt32 tmp = (UInt32)value.GetHashCode();
+                UInt32 tmp = (UInt32)BitConverter.SingleToInt32Bits(value);
                 Console.WriteLine("tmp=" + tmp.ToString("X"));
                 I2cBridges.Instance(handle).Write(i2cAddr, (ushort)memAddr, CmdNumBytes, tmp, (byte)(4));
             }

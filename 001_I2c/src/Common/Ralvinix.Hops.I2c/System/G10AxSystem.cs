@@ -6,7 +6,7 @@ using Ralvinix.Hops.I2c.Subsystem.HeadEeprom;
 using Ralvinix.Hops.I2c.Subsystem.HeadTempCal;
 using Ralvinix.Hops.I2c.Subsystem.Ldd;
 using Ralvinix.Hops.I2c.Subsystem.OpticsTemps;
-using Ralvinix.I2c.I2cBridges;
+using static Ralvinix.I2c.I2cBridges;
 using Ralvinix.Hops.I2c.Subsystem.MainTemp;
 
 namespace Ralvinix.Hops.I2c.System
@@ -19,7 +19,7 @@ namespace Ralvinix.Hops.I2c.System
             ControllerEeprom = new LocoControllerEeprom(handle);
             HeadEeprom = new CommonHeadEeprom(handle);
             HeadTempCal = new TinaHeadTempCal(handle);
-            HourMeter = new HourMeter(handle);
+            HourMeter = new Subsystem.HourMeter(handle);
             MainTemp = new LocoMainTemp(handle);
 
             Adc = new G10AxAdc(handle);

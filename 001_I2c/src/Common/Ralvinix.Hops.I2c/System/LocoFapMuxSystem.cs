@@ -7,7 +7,7 @@ using Ralvinix.Hops.I2c.Subsystem.HeadTempCal;
 using Ralvinix.Hops.I2c.Subsystem.Ldd;
 using Ralvinix.Hops.I2c.Subsystem.MainTemp;
 using Ralvinix.Hops.I2c.Subsystem.OpticsTemps;
-using Ralvinix.I2c.I2cBridges;
+using static Ralvinix.I2c.I2cBridges;
 
 namespace Ralvinix.Hops.I2c.System
 {
@@ -22,7 +22,7 @@ namespace Ralvinix.Hops.I2c.System
             HeadEeprom = new LocoFapMuxHeadEeprom(handle);
             HeadTempCal = null;
             MainTemp = new LocoMainTemp(handle);
-            HourMeter = new HourMeter(handle);
+            HourMeter = new Subsystem.HourMeter(handle);
             Ldd = new LocoLdd(handle);
             Adc = new LocoAdc(handle);
             Gpio = new LocoFapMuxGpio(handle);

@@ -1,5 +1,4 @@
 using System.Collections.Generic;
-using Ralvinix.I2c.Comm;
 using Ralvinix.I2c.Device;
 using Ralvinix.Hops.I2c.Element;
 using Ralvinix.Hops.I2c.System;

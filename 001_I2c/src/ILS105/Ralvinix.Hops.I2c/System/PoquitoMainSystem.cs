@@ -7,7 +7,7 @@ using Ralvinix.Hops.I2c.Subsystem.HeadTempCal;
 using Ralvinix.Hops.I2c.Subsystem.Ldd;
 using Ralvinix.Hops.I2c.Subsystem.MainTemp;
 using Ralvinix.Hops.I2c.Subsystem.OpticsTemps;
-using Ralvinix.I2c.I2cBridges;
+using static Ralvinix.I2c.I2cBridges;
 
 namespace Ralvinix.Hops.I2c.System
 {
@@ -19,7 +19,7 @@ namespace Ralvinix.Hops.I2c.System
             HeadEeprom = new CommonHeadEeprom(handle);
             HeadTempCal = new MiniXHeadTempCal(handle);
             MainTemp = null;
-            HourMeter = new HourMeter(handle);
+            HourMeter = new Subsystem.HourMeter(handle);
             Adc = new PoquitoMainAdc(handle);
             Gpio = new PoquitoMainGpio(handle);
             Ldd = new PoquitoMainLdd(handle);

@@ -123,7 +123,7 @@ namespace Ralvinix.I2c.Device
             {
                 // must handle Endian conversion here because compiler won't let us bit shift floats
                 float value = (float)(object)data;
-                UInt32 tmp = Endian.Convert((UInt32)value.GetHashCode());
+                UInt32 tmp = Endian.Convert((UInt32)BitConverter.SingleToInt32Bits(value));
                 I2cBridges.Instance(handle).Write(i2cAddr, (ushort)memAddr, CmdNumBytes, tmp, (byte)(4));
             }
             else

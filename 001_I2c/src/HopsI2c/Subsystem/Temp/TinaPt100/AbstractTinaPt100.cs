@@ -46,7 +46,7 @@ namespace Ralvinix.Hops.I2c.Subsystem.TinaPt100
             R1.Write((float)DefaultR1);
             R2.Write((float)DefaultR2);
             R3.Write((float)DefaultR3);
-            R4.Write((float)DefaultR4);
+            if (R4 != null) R4.Write((float)DefaultR4);
             // R5 and DT are never written.  
             // They are used only with user custom RT tables.
         }
@@ -56,7 +56,7 @@ namespace Ralvinix.Hops.I2c.Subsystem.TinaPt100
             R1.Write(float.NaN);
             R2.Write(float.NaN);
             R3.Write(float.NaN);
-            R4.Write(float.NaN);
+            if (R4 != null) R4.Write(float.NaN);
             // R5 and DT are never cleared.  
             // They are used only with user custom RT tables.
         }

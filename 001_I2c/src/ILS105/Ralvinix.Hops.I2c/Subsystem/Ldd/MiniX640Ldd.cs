@@ -8,6 +8,7 @@ namespace Ralvinix.Hops.I2c.Subsystem.Ldd
         public MiniX640Ldd(uint handle)
             : base(handle)
         {
+            FullScalePowerWattsValue = 10.0;
             PowerLimCmd = new DacElement("Power Lim Cmd (W)", new Ad5254Dac(handle, 0x58, 2), FullScalePowerWattsValue);
             PowerCmd = new DacElement("Power Cmd (W)", new X9119Dac(handle, 0x52), FullScalePowerWattsValue);
             PowerAct = new AdcElement("Power Act Alt (W)", new Ads7828Adc(handle, 0x90, 5), FullScalePowerWattsValue);
@@ -15,7 +16,6 @@ namespace Ralvinix.Hops.I2c.Subsystem.Ldd
             PhotodiodeGain = new DacElement("Photodiode Gain (0-1023)", new X9119Dac(handle, 0x54));
             FullScaleCurrent = new MemoryElement<float>("Full Scale Current (A)", new M24c64Memory<float>(handle, (byte)164, (ushort)372));
             FullScalePower = new MemoryElement<float>("Full Scale Power (W)", new M24c64Memory<float>(handle, (byte)164, (ushort)368));
-            FullScalePowerWattsValue = 10.0;
         }
         protected double FullScalePowerWattsValue { get; set; }
 

@@ -1,4 +1,4 @@
-using Ralvinix.I2c.I2cBridges;
+using static Ralvinix.I2c.I2cBridges;
 using Ralvinix.Hops.I2c.Subsystem.ControllerEeprom;
 using Ralvinix.Hops.I2c.Subsystem.HeadEeprom;
 using Ralvinix.Hops.I2c.Subsystem.HeadTempCal;

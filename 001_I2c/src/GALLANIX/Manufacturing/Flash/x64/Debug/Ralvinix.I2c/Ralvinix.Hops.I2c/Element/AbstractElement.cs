@@ -8,7 +8,7 @@ namespace Ralvinix.Hops.I2c.Element {
         }
 
         public override void Remove(AbstractElement element) {
-            throw new System.Exception("CompositeElement.Remove is not implemented.");
+            throw new global::System.Exception("CompositeElement.Remove is not implemented.");
         }
 
         public override AbstractElement Find(string key) {

@@ -7,7 +7,7 @@ using Ralvinix.Hops.I2c.Subsystem.HeadTempCal;
 using Ralvinix.Hops.I2c.Subsystem.ControllerEeprom;
 using Ralvinix.Hops.I2c.Subsystem.MainTemp;
 using Ralvinix.Hops.I2c.Subsystem.Ldd;
-using Ralvinix.I2c.I2cBridges;
+using static Ralvinix.I2c.I2cBridges;
 
 namespace Ralvinix.Hops.I2c.System {
     public sealed class VerdinoDxSystem : BaseLaserSystem {
