@@ -212,7 +212,9 @@ namespace Ralvinix.Hops.I2c.Facade
 
         public bool GetEtaTempFault()
         {
-            return (Eta.OverTemp != null && Get(Eta.OverTemp.Read)) || (Eta.UnderTemp != null && Get(Eta.UnderTemp.Read)) || (Eta.Fault != null && Get(Eta.Fault.Read));
+            return (Eta.OverTemp != null && Get(Eta.OverTemp.Read)) ||
+                   (Eta.UnderTemp != null && Get(Eta.UnderTemp.Read)) ||
+                   (Eta.Fault != null && Get(Eta.Fault.Read));
         }
 
         public bool GetEtaTempBreakInterlock()
@@ -514,7 +516,9 @@ namespace Ralvinix.Hops.I2c.Facade
 
         public bool GetThgTempFault()
         {
-            return (Thg.OverTemp != null && Get(Thg.OverTemp.Read)) || (Thg.UnderTemp != null && Get(Thg.UnderTemp.Read)) || (Thg.Fault != null && Get(Thg.Fault.Read));
+            return (Thg.OverTemp != null && Get(Thg.OverTemp.Read)) ||
+                   (Thg.UnderTemp != null && Get(Thg.UnderTemp.Read)) ||
+                   (Thg.Fault != null && Get(Thg.Fault.Read));
         }
 
         public bool GetThgTempBreakInterlock()
@@ -840,7 +844,9 @@ namespace Ralvinix.Hops.I2c.Facade
 
         public bool GetShgTempFault()
         {
-            return (Shg.OverTemp != null && Get(Shg.OverTemp.Read)) || (Shg.UnderTemp != null && Get(Shg.UnderTemp.Read)) || (Shg.Fault != null && Get(Shg.Fault.Read));
+            return (Shg.OverTemp != null && Get(Shg.OverTemp.Read)) ||
+                   (Shg.UnderTemp != null && Get(Shg.UnderTemp.Read)) ||
+                   (Shg.Fault != null && Get(Shg.Fault.Read));
         }
 
         public bool GetShgTempBreakInterlock()
@@ -2396,7 +2402,9 @@ namespace Ralvinix.Hops.I2c.Facade
 
         public bool GetLboTempFault()
         {
-            return (Lbo.OverTemp != null && Get(Lbo.OverTemp.Read)) || (Lbo.UnderTemp != null && Get(Lbo.UnderTemp.Read)) || (Lbo.Fault != null && Get(Lbo.Fault.Read));
+            return (Lbo.OverTemp != null && Get(Lbo.OverTemp.Read)) ||
+                   (Lbo.UnderTemp != null && Get(Lbo.UnderTemp.Read)) ||
+                   (Lbo.Fault != null && Get(Lbo.Fault.Read));
         }
 
         public bool GetLboTempBreakInterlock()
@@ -2698,7 +2706,9 @@ namespace Ralvinix.Hops.I2c.Facade
 
         public bool GetBrfTempFault()
         {
-            return (Brf.OverTemp != null && Get(Brf.OverTemp.Read)) || (Brf.UnderTemp != null && Get(Brf.UnderTemp.Read)) || (Brf.Fault != null && Get(Brf.Fault.Read));
+            return (Brf.OverTemp != null && Get(Brf.OverTemp.Read)) ||
+                   (Brf.UnderTemp != null && Get(Brf.UnderTemp.Read)) ||
+                   (Brf.Fault != null && Get(Brf.Fault.Read));
         }
 
         public bool GetBrfTempBreakInterlock()
@@ -3218,8 +3228,14 @@ namespace Ralvinix.Hops.I2c.Facade
 				{
 					return LaserSystemType.G10Ax;
 				}
-				else if (type == typeof(Ralvinix.Hops.I2c.System.LocoSystem)) { return LaserSystemType.Loco; }
-				else if (type == typeof(Ralvinix.Hops.I2c.System.LocoFapMuxSystem)) { return LaserSystemType.LocoFapMux; }
+				else if (type == typeof(Ralvinix.Hops.I2c.System.LocoSystem))
+				{
+					return LaserSystemType.Loco;
+				}
+				else if (type == typeof(Ralvinix.Hops.I2c.System.LocoFapMuxSystem))
+				{
+					return LaserSystemType.LocoFapMux;
+				}
 				else if (type == typeof(Ralvinix.Hops.I2c.System.Mini00System))
 				{
 					return LaserSystemType.Mini00;

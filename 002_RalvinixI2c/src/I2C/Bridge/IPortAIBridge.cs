@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using Ralvinix.Common;
 
 namespace Ralvinix.I2c.Bridge
 {
@@ -13,20 +14,15 @@ namespace Ralvinix.I2c.Bridge
 
         public override uint Read(byte address, ushort command, byte commandBytes, byte dataBytes, bool alt)
         {
-            this.SetDestinationAddress((byte)(address & 0xFE));
-            this.MasterTransmit(ToText(command, commandBytes));
-            string s = this.MasterRead(dataBytes);
-
-            s = s.Replace("/MRC", String.Empty);
-            s = s.Replace("~", String.Empty);
-            s = s.Trim();
-            return Convert.ToUInt32(s, 16);
+            uint result = 0;
+            foreach (byte b in Read(address, Endian.ToBytes(command, commandBytes), commandBytes, dataBytes, alt))
+            { result = (256 * result) + b; }
+            return result;
         }
 
         public override void Write(byte address, ushort command, byte commandBytes, uint data, byte dataBytes)
         {
-            this.SetDestinationAddress((byte)(address & 0xFE));
-            this.MasterTransmit(ToText(command, commandBytes) + ToText(data, dataBytes));
+            Write(address, Endian.ToBytes(command, commandBytes), commandBytes, Endian.ToBytes(data, dataBytes), dataBytes);
         }
 
         public override byte[] Read(byte address, byte[] command, byte commandBytes, byte dataBytes, bool alt)
@@ -45,17 +41,6 @@ namespace Ralvinix.I2c.Bridge
         {
             this.SetDestinationAddress((byte)(address & 0xFE));
             this.MasterTransmit(ToText(command, commandBytes) + ToText(data, dataBytes));
-        }
-
-        /// <summary>
-        /// "~XX" per byte, most significant byte first
-        /// </summary>
-        private static string ToText(uint value, byte count)
-        {
-            string s = String.Empty;
-            for (int i = count - 1; i >= 0; i--)
-            { s += String.Format("~{0:X2}", (byte)(value >> (8 * i))); }
-            return s;
         }
 
         private static string ToText(byte[] bytes, byte count)

@@ -1,4 +1,4 @@
-using System;
+using Ralvinix.Common;
 using Ralvinix.Rs232;
 
 namespace Ralvinix.I2c.Bridge
@@ -28,7 +28,7 @@ namespace Ralvinix.I2c.Bridge
 		///<returns>device-defined return value (0...2^32-1) </returns>
 		public override uint Read(byte address, ushort command, byte commandBytes, byte dataBytes, bool alt)
 		{
-			byte[] reply = Read(address, ToBytes(command, commandBytes), commandBytes, dataBytes, alt);
+			byte[] reply = Read(address, Endian.ToBytes(command, commandBytes), commandBytes, dataBytes, alt);
 
 			uint result = 0;
 			for (int i = 0; i < dataBytes; i++)
@@ -46,7 +46,7 @@ namespace Ralvinix.I2c.Bridge
 		///<param name = "dataBytes" > number of Bytes to send to device for data </param>
 		public override void Write(byte address, ushort command, byte commandBytes, uint data, byte dataBytes)
 		{
-			Write(address, ToBytes(command, commandBytes), commandBytes, ToBytes(data, dataBytes), dataBytes);
+			Write(address, Endian.ToBytes(command, commandBytes), commandBytes, Endian.ToBytes(data, dataBytes), dataBytes);
 		}
 
 		///<summary>Read up to to 255 bytes from the device</summary>
@@ -89,18 +89,5 @@ namespace Ralvinix.I2c.Bridge
 		}
 
 		#endregion I2cBridgeBase Members
-
-		/// <summary>
-		/// The count low bytes of value, most significant first
-		/// </summary>
-		private static byte[] ToBytes(uint value, byte count)
-		{
-			byte[] bytes = new byte[count];
-			for (int i = 0; i < count; i++)
-			{
-				bytes[i] = (byte)(value >> (8 * (count - 1 - i)));
-			}
-			return bytes;
-		}
 	}
 }
