@@ -13,7 +13,7 @@ namespace HOPS_Data_Logger
         {
             int samples;
             double seconds;
-            if (args.Length < 4 || args.Length > 5 || !int.TryParse(args[1], out samples) || !double.TryParse(args[2], out seconds))
+            if (args.Length < 4 || args.Length > 5 || !int.TryParse(args[1], out samples) || !double.TryParse(args[2], out seconds) || samples < 1 || seconds < 0)
             {
                 Console.WriteLine("Usage: HOPS_Data_Logger LASER_PORT SAMPLES SECONDS LOG_FILE [POWERMAX_PORT]");
                 return 1;
@@ -41,7 +41,7 @@ namespace HOPS_Data_Logger
             DataSample sample = (headType == HeadType.G18) ? (DataSample)new G18DataSample() : new MicroXDataSample();
             PowerMax meter = (args.Length > 4) ? new PowerMax(args[4]) : null;
             DateTime start = DateTime.Now;
-            using (StreamWriter log = new StreamWriter(args[3]))
+            using (StreamWriter log = new StreamWriter(args[3]) { AutoFlush = true })
             {
                 log.WriteLine(sample.GetHeaderLine());
                 Console.WriteLine(sample.GetHeaderLine());
