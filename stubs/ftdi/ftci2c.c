@@ -5,7 +5,9 @@
    significant byte first); a write stores the data bytes there, a read returns
    them. Kept chip behaviour: a PCA9555 (0x40-0x4E) reads back on its input port
    (registers 0/1) the output port (2/3) on pins set as outputs (0 bits in
-   direction registers 6/7). A handle that is not open gives FTC_INVALID_HANDLE. */
+   direction registers 6/7), and an X9119 pot (0x50-0x56) reads with instruction
+   0x90/0xB0 (wiper/data register) what 0xA0/0xC0 wrote. A handle that is not
+   open gives FTC_INVALID_HANDLE. */
 #include <stdint.h>
 #include <string.h>
 #include "adapter.h"
@@ -38,6 +40,8 @@ static uint8_t peek(uint8_t address, uint16_t off)
     uint8_t *m = bus[address >> 1];
     if (address >= 0x40 && address <= 0x4F && off < 2)
         return (m[off] & m[off + 6]) | (m[off + 2] & ~m[off + 6]);
+    if (address >= 0x50 && address <= 0x57 && (off >> 4 == 0x9 || off >> 4 == 0xB))
+        return m[off + 0x10];
     return m[off];
 }
 

@@ -20,8 +20,9 @@ import tty
 
 
 class TextDevice:
-    """Text-line device: lines end in CR and/or LF; each reply is sent with `eol`."""
+    """Text-line device: lines end in CR and/or LF; each reply is sent with `eol`; an empty line gets `empty`."""
     eol = "\r"
+    empty = None
 
     def __init__(self, store):
         self.store = store
@@ -33,7 +34,7 @@ class TextDevice:
         out = b""
         for line in lines:
             line = line.decode("latin-1").strip()
-            reply = self.line(line) if line else None
+            reply = self.line(line) if line else self.empty
             if reply is not None:
                 out += (reply + self.eol).encode("latin-1")
         return out
@@ -88,7 +89,8 @@ class Laser(TextDevice):
 class Bus:
     """I2C bus behind the serial bridges, kept as the FTDI stand-in (stubs/ftdi/ftci2c.c) keeps it: a plain
     64 KiB memory per 8-bit slave address, offsets most significant byte first, and a PCA9555 (0x40-0x4E)
-    reading back on its input port (registers 0/1) the output port (2/3) on pins set as outputs (6/7 bits 0).
+    reading back on its input port (registers 0/1) the output port (2/3) on pins set as outputs (6/7 bits 0),
+    and an X9119 pot (0x50-0x56) reading with instruction 0x90/0xB0 (wiper/data register) what 0xA0/0xC0 wrote.
     Where the bridge says the command length, that is the offset; in a plain run of bytes (a transfer) the
     offset is 2 bytes for the EEPROM/controller addresses 0xA0-0xAE and 1 byte elsewhere, then the data."""
 
@@ -108,6 +110,8 @@ class Bus:
         m, out = self.memory(address), bytearray()
         for i in range(count):
             o = (offset + i) & 0xFFFF
+            if 0x50 <= address & 0xFE <= 0x56 and o >> 4 in (0x9, 0xB):
+                o += 0x10
             pca = 0x40 <= address & 0xFE <= 0x4E and o < 2
             out.append(m[o] & m[o + 6] | m[o + 2] & ~m[o + 6] & 0xFF if pca else m[o])
         return bytes(out)
@@ -127,7 +131,9 @@ class Bus:
 class Freescale(TextDevice):
     """Freescale board I2C bridge: `?I2C=a,bits,command,n` (or `?I2CALT=`) replies the n bytes at offset
     command, in hex, space-separated; `I2C=a,bits,command,n,data` stores data (decimal, most significant byte
-    first) and replies an empty line; a is the 7-bit address, bits = 8 x command bytes; else `Error`."""
+    first) and replies an empty line, as does a bare CR; a is the 7-bit address, bits = 8 x command bytes;
+    else `Error`."""
+    empty = ""
 
     def __init__(self, store):
         super().__init__(store)
@@ -150,9 +156,9 @@ class Freescale(TextDevice):
 class IPort(TextDevice):
     """MCC iPort/AI and iPort/AFM I2C bridges, as IPortBridge and its two subclasses speak them:
     /E0 and /D<addr> reply `*`, /O `/OCC`, /C `/CCC`; /T~XX~XX.. sends the bytes to the destination
-    (replies `/MTC`); /R<n> reads n bytes (replies `~XX~XX../MRC`); AFM's /XS~aa~XX..R..P runs one transfer
-    (aa the address, R reads a byte) and replies the bytes read as `~xx` (lower case, as the bridge strips
-    upper-case A/N acknowledge marks) then `/XCC`. /K (clock), /B (baud) and the CR reset get no reply."""
+    (replies `/MTC`); /R<n> reads n bytes (replies `/MRC~XX~XX..`); AFM's /XS~aa~XX..R..P runs one transfer
+    (aa the address, R reads a byte) and replies `/XCC`, an `A` for each byte sent and acknowledged, then
+    `~xx` (lower-case hex) for each byte read. /K (clock), /B (baud) and the CR reset get no reply."""
 
     def __init__(self, store):
         super().__init__(store)
@@ -167,13 +173,13 @@ class IPort(TextDevice):
             self.bus.transmit(self.destination, bytes(int(x, 16) for x in arg.split("~") if x))
             return "/MTC"
         if cmd == "/R":
-            return "".join("~%02X" % b for b in self.bus.receive(self.destination, int(arg))) + "/MRC"
+            return "/MRC" + "".join("~%02X" % b for b in self.bus.receive(self.destination, int(arg)))
         if cmd == "/X":
             return self.transfer(arg)
         return {"/E": "*", "/D": "*", "/O": "/OCC", "/C": "/CCC"}.get(cmd)
 
     def transfer(self, text):
-        out, address, sent, i = "", None, [], 0
+        acks, out, address, sent, i = "", "", None, [], 0
         while i < len(text):
             if text[i] == "~":
                 b = int(text[i + 1:i + 3], 16)
@@ -181,6 +187,7 @@ class IPort(TextDevice):
                     address = b
                 else:
                     sent.append(b)
+                acks += "A"
                 i += 3
                 continue
             if sent:
@@ -191,7 +198,7 @@ class IPort(TextDevice):
             elif text[i] == "R":
                 out += "~%02x" % self.bus.receive(address, 1)[0]
             i += 1
-        return out + "/XCC"
+        return "/XCC" + acks + out
 
 
 class Nxp:

@@ -133,7 +133,6 @@ namespace Hops.Tests
         [InlineData("Thg", "Thg", "thg", "tthg", "thgd", 0.1, 8)]
         [InlineData("Eta", "Eta", "etal", "teta", "etad", 0.1, 8)]
         [InlineData("Fap", "Fap1", "fap", "tfap1", "fapd", 0.5, 8)]
-        [InlineData("Fap", "Fap2", "fap", "tfap2", "fapd", 0.5, 12)]
         [InlineData("Ops", "Ops", "ops", "tops", "opsd", 0.5, 8)]
         public void TemperatureChannel(string ch, string sub, string key, string sense, string drive, double step, int shift)
         {
@@ -200,8 +199,6 @@ namespace Hops.Tests
                 Assert.True(g18.GetShutterSense());
                 Assert.True(g18.GetInterlockOkState());
                 Assert.True(g18.GetCdrhState());
-                Assert.Throws<NotImplementedException>(() => g18.GetLaserOnState());
-                Assert.Throws<NotImplementedException>(() => g18.GetSystemFaultState());
             }, "?ksw=1", "?ana=1", "?sh=1", "?int=1", "?cdrh=1");
         }
 

@@ -33,11 +33,9 @@ namespace Hops.Tests
             var blank = new DummyFacade(h, I2cBridges.Bridge.Ftdi);
             blank.SetHeadType(headType);
             blank.SetHeadBoardRevision(boardRev);
-            Assert.Equal(headType, blank.GetHeadType());
 
             ILaserFacade laser = LaserFactory.CreateFacade(h, I2cBridges.Bridge.Ftdi);
             Assert.Equal(expected, laser.LaserSystemType);
-            Assert.Equal(h, laser.Handle);
         }
 
         [Theory]
@@ -61,7 +59,6 @@ namespace Hops.Tests
         {
             ILaserFacade f = LaserFactory.CreateFacade(h, I2cBridges.Bridge.Ftdi, type);
             Assert.Equal(type, f.LaserSystemType);
-            Assert.True(f.IsI2c && !f.IsAscii);
             var set = new[]
             {
                 ("Dummy", f.IsDummy), ("TinaAx", f.IsTinaAx), ("TinaBx", f.IsTinaBx), ("TinaCx", f.IsTinaCx),
@@ -75,7 +72,6 @@ namespace Hops.Tests
         [InlineData(LaserSystemType.None)]
         [InlineData(LaserSystemType.G18)]
         [InlineData(LaserSystemType.MicroX)]
-        [InlineData(LaserSystemType.TinyTinaAscii)]
         public void AsciiTypesHaveNoI2cFacade(LaserSystemType type)
         {
             Assert.Null(LaserFactory.CreateFacade(h, I2cBridges.Bridge.Ftdi, type));

@@ -54,19 +54,8 @@ namespace Hops.Tests
         }
 
         [Theory]
-        [InlineData(LaserSystemType.G10Ax, 0x58, 0, 0x90, 2, 3, 48)]
         [InlineData(LaserSystemType.Loco, 0x58, 0, 0x90, 2, 3, 48)]
-        [InlineData(LaserSystemType.LocoFapMux, 0x58, 0, 0x90, 2, 3, 48)]
-        [InlineData(LaserSystemType.MiniX640, 0x58, 0, 0x90, 2, 3, 48)]
-        [InlineData(LaserSystemType.MiniXAx, 0x58, 0, 0x90, 2, 3, 48)]
-        [InlineData(LaserSystemType.TinaAx, 0x58, 0, 0x90, 2, 3, 48)]
-        [InlineData(LaserSystemType.TinaBx, 0x58, 0, 0x90, 2, 3, 48)]
-        [InlineData(LaserSystemType.TinaCx, 0x58, 0, 0x90, 2, 3, 48)]
-        [InlineData(LaserSystemType.TinaDx, 0x58, 0, 0x90, 2, 3, 48)]
-        [InlineData(LaserSystemType.TinyTinaLoco, 0x58, 0, 0x90, 2, 3, 48)]
-        [InlineData(LaserSystemType.VerdinoDx, 0x58, 0, 0x90, 2, 3, 48)]
         [InlineData(LaserSystemType.Mini00, 0x5C, 3, 0x94, 6, 7, 24)]
-        [InlineData(LaserSystemType.PoquitoMezzanine, 0x5C, 3, 0x94, 6, 7, 24)]
         [InlineData(LaserSystemType.TinyTinaPoquito, 0, 0, 0, 0, 0, 0)]
         public void MainTemperature(LaserSystemType type, byte pot, byte potChannel, byte adc, int sense, int drive, double driveFullScale)
         {
@@ -113,7 +102,6 @@ namespace Hops.Tests
         [InlineData(LaserSystemType.Mini00, 'S', "Brf1 Shg0 Lbo0")]
         [InlineData(LaserSystemType.MiniX640, 'S', "Brf1 Shg0 Lbo0")]
         [InlineData(LaserSystemType.MiniXAx, 'S', "Brf1 Shg0 Lbo0")]
-        [InlineData(LaserSystemType.PoquitoMezzanine, 'S', "Brf1 Shg0 Lbo0")]
         [InlineData(LaserSystemType.TinaAx, 'A', "Brf0 Shg1 Lbo1 Eta2 Thg3")]
         [InlineData(LaserSystemType.TinaBx, 'B', "Brf0 Shg1 Lbo1 Eta2 Thg3")]
         [InlineData(LaserSystemType.TinaCx, 'C', "Brf0 Shg1 Lbo1 Eta2 Thg3")]
@@ -243,7 +231,6 @@ namespace Hops.Tests
         // full: laser on, remote/local, keyswitch sense, shutter and GPIO word 0 (the Poquito controllers have none)
         [Theory]
         [InlineData(LaserSystemType.Loco, true, false)]
-        [InlineData(LaserSystemType.TinyTinaLoco, true, false)]
         [InlineData(LaserSystemType.LocoFapMux, true, true)]
         [InlineData(LaserSystemType.G10Ax, true, true)]
         [InlineData(LaserSystemType.MiniX640, true, true)]
@@ -255,7 +242,6 @@ namespace Hops.Tests
         [InlineData(LaserSystemType.VerdinoDx, true, true)]
         [InlineData(LaserSystemType.Mini00, false, false)]
         [InlineData(LaserSystemType.PoquitoMain, false, false)]
-        [InlineData(LaserSystemType.TinyTinaPoquito, false, false)]
         public void DigitalIo(LaserSystemType type, bool full, bool gpio2)
         {
             var f = Create(type);

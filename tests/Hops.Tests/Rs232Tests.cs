@@ -105,12 +105,25 @@ namespace Hops.Tests
 
     public class ModeMasterTests
     {
+        /// <summary>
+        /// Opens a ModeMaster on the stand-in at port. The stand-in answers within a millisecond, but the first query
+        /// of a test process JIT-compiles .NET's serial read/write path and starts its I/O thread, which can outlast
+        /// ModeMaster's 30 ms timeouts on a slow or busy machine: one query at SerialPort's 300 ms does that first.
+        /// </summary>
+        private static ModeMaster Open(string port)
+        {
+            var warm = new SerialPort(port, 2400);
+            warm.QueryString("XMSQD\r\n");
+            warm.Close();
+            return new ModeMaster(port);
+        }
+
         [Fact]
         public void QueriesReturnNumbers()
         {
             using var stub = new DeviceStub("modemaster", "COM14", "XMSQD=1.1", "YMSQD=1.2", "XE2W0=0.5", "YE2W0=0.6",
                 "XEZ0=10", "YEZ0=-20", "XEDIVG=1.5", "YEDIVG=1.6", "EASYMMETRY=0.9", "EASTIGMATISM=0.3");
-            var mm = new ModeMaster("COM14");
+            var mm = Open("COM14");
             Assert.Equal(new[] { 1.1, 1.2, 0.5, 0.6, 10, -20, 10, -20, 1.5, 1.6, 0.9, 0.3 }, new[] {
                 mm.GetM2X(), mm.GetM2Y(), mm.GetBeamWaistX(), mm.GetBeamWaistY(), mm.GetDistanceX(), mm.GetDistanceY(),
                 mm.GetActualDistanceX(), mm.GetActualDistanceY(), mm.GetDivergenceX(), mm.GetDivergenceY(),
@@ -121,7 +134,7 @@ namespace Hops.Tests
         public void ErrorRepliesThrow()
         {
             using var stub = new DeviceStub("modemaster", "COM15", "XMSQD=Unknown Command", "YMSQD=NO FOCUS", "XE2W0=abc");
-            var mm = new ModeMaster("COM15");
+            var mm = Open("COM15");
             Assert.Contains("Unknown Command", Assert.Throws<Exception>(() => mm.GetM2X()).Message);
             Assert.Contains("NO FOCUS", Assert.Throws<Exception>(() => mm.GetM2Y()).Message);
             Assert.Contains("parsing", Assert.Throws<SystemException>(() => mm.GetBeamWaistX()).Message);
