@@ -37,6 +37,7 @@ namespace Hops.Tests
             Run("COM31", g18 =>
             {
                 Assert.Equal(31u, g18.Handle);
+                Assert.True(g18.IsAscii && !g18.IsI2c);
                 Assert.Equal(type, g18.GetLaserSystemType());
                 g18.Unlock();
                 Assert.Equal(type, g18.LaserSystemType);

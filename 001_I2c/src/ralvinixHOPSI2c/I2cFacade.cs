@@ -3449,25 +3449,12 @@ namespace Ralvinix.Hops.I2c.Facade
 
         protected static void Set<T>(SetDelegate<T> set, T value)
         {
-            try
-            {
-                set(value);
-            }
-            catch
-            {
-            }
+            set(value);
         }
 
         protected static T Get<T>(GetDelegate<T> get)
         {
-            try
-            {
-                return get();
-            }
-            catch
-            {
-                return default(T);
-            }
+            return get();
         }
 
         #endregion

@@ -32,12 +32,12 @@ namespace Ralvinix.Hops.Ascii
 
     public bool IsAscii
     {
-      get { return false; }
+      get { return true; }
     }
 
     public bool IsI2c
     {
-      get { return true; }
+      get { return false; }
     }
 
     public bool IsDummy

@@ -60,9 +60,9 @@ namespace Ralvinix.Hops.I2c.Component.MainTec
         {
             double degC;
 
-            degC = CodeToValue(0.0);
+            degC = ValueToCode(0.0);
             double minDegC = degC;
-            degC = CodeToValue(2);
+            degC = ValueToCode(255);
             double maxDegC = degC;
             
             MsgOutOfRange = string.Format(

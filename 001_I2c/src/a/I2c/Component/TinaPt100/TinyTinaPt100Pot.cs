@@ -29,8 +29,8 @@ namespace Ralvinix.Hops.I2c.Component.TinaPt100
             R1 = r1;
             R2 = r2;
             R3 = r3;
-            double min = CodeToValue(0);
-            double max = CodeToValue(Dac.MaxLevel - 1);
+            double min = ValueToCode(0);
+            double max = ValueToCode(255);
             MsgOutOfRange = string.Format("Use {0:0.0} - {1:0.0} degC", min, max);
         }
 

@@ -39,11 +39,11 @@ namespace Ralvinix.Hops.I2c.Subsystem {
         }
 
         public override void SetTotalHours(double totalHours) {
-            Configure();
+            Ds1682Hours.Configure();
 
             // Read current chip hour count since power-on. It's not zero because we've had to
             // configure Hour Meter to start.
-            double chipHours = GetChipHours();
+            double chipHours = Ds1682Hours.ReadHours();
 
             // Calculate offset counts required for the unit
             int offset = (int)((totalHours - chipHours) * 3600 * 4);
