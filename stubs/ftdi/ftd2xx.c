@@ -1,6 +1,6 @@
 /* Stand-in for FTDI's FTD2XX.dll (D2XX driver), built as a Linux shared object
    named FTD2XX.dll: it lists one adapter, "HOPS Power Supply A", not opened here
-   (handle 0); FTCI2C.dll opens it and carries its I2C bus. */
+   (FT_HANDLE, a pointer, NULL); FTCI2C.dll opens it and carries its I2C bus. */
 #include <stdint.h>
 #include <string.h>
 #include "adapter.h"
@@ -12,7 +12,7 @@ uint32_t FT_CreateDeviceInfoList(uint32_t *numberOfDevices)
 }
 
 uint32_t FT_GetDeviceInfoDetail(uint32_t index, uint32_t *flags, uint32_t *type, uint32_t *id,
-    uint32_t *locationId, char *serialNumber, char *description, uint32_t *handle)
+    uint32_t *locationId, char *serialNumber, char *description, void **handle)
 {
     if (index != 0)
         return 2; /* FT_DEVICE_NOT_FOUND */
@@ -22,6 +22,6 @@ uint32_t FT_GetDeviceInfoDetail(uint32_t index, uint32_t *flags, uint32_t *type,
     *locationId = 0;
     strcpy(serialNumber, ADAPTER_SERIAL);
     strcpy(description, ADAPTER_DESCRIPTION);
-    *handle = 0;
+    *handle = NULL;
     return 0;
 }

@@ -158,7 +158,7 @@ class IPort(TextDevice):
     /E0 and /D<addr> reply `*`, /O `/OCC`, /C `/CCC`; /T~XX~XX.. sends the bytes to the destination
     (replies `/MTC`); /R<n> reads n bytes (replies `/MRC~XX~XX..`); AFM's /XS~aa~XX..R..P runs one transfer
     (aa the address, R reads a byte) and replies `/XCC`, an `A` for each byte sent and acknowledged, then
-    `~xx` (lower-case hex) for each byte read. /K (clock), /B (baud) and the CR reset get no reply."""
+    `~XX` for each byte read. /K (clock), /B (baud) and the CR reset get no reply."""
 
     def __init__(self, store):
         super().__init__(store)
@@ -196,7 +196,7 @@ class IPort(TextDevice):
             if text[i] == "S":
                 address = None
             elif text[i] == "R":
-                out += "~%02x" % self.bus.receive(address, 1)[0]
+                out += "~%02X" % self.bus.receive(address, 1)[0]
             i += 1
         return "/XCC" + acks + out
 

@@ -90,12 +90,14 @@ namespace Hops.Tests
             M24C64<ushort>.Write(h, 0xA0, 0x0020, 0xBEEF);
             M24C64<int>.Write(h, 0xA0, 0x0030, -5);
             M24C64<float>.Write(h, 0xA0, 0x0040, 1.5f);
-            new M24C64<string>(h, 0xA0, 0x0100, 16).Write("SN-0123456789AB");
+            M24C64<double>.Write(h, 0xA0, 0x0050, -1.0 / 3);
+            new M24C64<string>(h, 0xA0, 0x0100, 16).Write("SN 0123456789AB");
             Assert.Equal(0x5A, M24C64<byte>.Read(h, 0xA0, 0x0010));
             Assert.Equal(0xBEEF, M24C64<ushort>.Read(h, 0xA0, 0x0020));
             Assert.Equal(-5, M24C64<int>.Read(h, 0xA0, 0x0030));
             Assert.Equal(1.5f, new M24C64<float>(h, 0xA0, 0x0040).Read());
-            Assert.Equal("SN-0123456789AB", new M24C64<string>(h, 0xA0, 0x0100, 16).Read());
+            Assert.Equal(-1.0 / 3, new M24C64<double>(h, 0xA0, 0x0050, "0.000").Read());
+            Assert.Equal("SN 0123456789AB", new M24C64<string>(h, 0xA0, 0x0100, 16).Read());
             M24C64<float>.Write(h, 0xA0, 0x0040, float.NaN); // "no value"
             Assert.True(float.IsNaN(M24C64<float>.Read(h, 0xA0, 0x0040)));
         }
@@ -109,7 +111,8 @@ namespace Hops.Tests
             Stm32<int>.Write(h, 0xAE, 0x0040, -5);
             Stm32<uint>.Write(h, 0xAE, 0x0050, 0xDEADBEEF);
             Stm32<float>.Write(h, 0xAE, 0x0060, -0.25f);
-            new Stm32<string>(h, 0xAE, 0x00B0, 16).Write("TinaController");
+            Stm32<double>.Write(h, 0xAE, 0x0070, -1.0 / 3);
+            new Stm32<string>(h, 0xAE, 0x00B0, 16).Write("Tina Controller");
             Assert.Equal(0x5A, Stm32<byte>.Read(h, 0xAE, 0x0010));
             Assert.Equal(0x1234, Stm32<ushort>.Read(h, 0xAE, 0x0020));
             Assert.Equal(0x3412u, Bus.Read(0xAE, 0x0020, 2, 2));
@@ -117,7 +120,8 @@ namespace Hops.Tests
             Assert.Equal(-5, Stm32<int>.Read(h, 0xAE, 0x0040));
             Assert.Equal(0xDEADBEEF, Stm32<uint>.Read(h, 0xAE, 0x0050));
             Assert.Equal(-0.25f, Stm32<float>.Read(h, 0xAE, 0x0060));
-            Assert.Equal("TinaController", new Stm32<string>(h, 0xAE, 0x00B0, 16).Read());
+            Assert.Equal(-1.0 / 3, new Stm32<double>(h, 0xAE, 0x0070, "0.000").Read());
+            Assert.Equal("Tina Controller", new Stm32<string>(h, 0xAE, 0x00B0, 16).Read());
             Stm32<float>.Write(h, 0xAE, 0x0060, float.NaN); // "no value"
             Assert.True(float.IsNaN(Stm32<float>.Read(h, 0xAE, 0x0060)));
         }
@@ -234,13 +238,16 @@ namespace Hops.Tests
                 Assert.Equal(0x12u, bus.Read(0x20, 0x05, 1, 1));
                 Assert.Equal(0xBEEFu, bus.Read(0x20, 0x06, 1, 2));
                 Assert.Equal(0xDEADBEEFu, bus.Read(0xA0, 0x0102, 2, 4));
-                Assert.Equal(0xBEEFu, bus.Read(0xA0, 0x0104, 2, 2, true, false));
+                Assert.Equal(0xDEADu, bus.Read(0xA0, 0x0102, 2, 2, true, false));
                 if (arrays)
                 {
                     byte[] data = Enumerable.Range(0xA0, 16).Select(i => (byte)i).ToArray();
                     bus.Write(0xA0, new byte[] { 0x02, 0x00 }, 2, data, 16);
                     Assert.Equal(data, bus.Read(0xA0, new byte[] { 0x02, 0x00 }, 2, 16));
                     Assert.Equal(0xA1A2u, bus.Read(0xA0, 0x0201, 2, 2));
+                    new Stm32<string>(n, 0xA0, 0x0201, 4).Write("A B");
+                    Assert.Equal("A B", new Stm32<string>(n, 0xA0, 0x0201, 4).Read());
+                    Assert.Equal(0xA5u, bus.Read(0xA0, 0x0205, 2, 1)); // the next field stays
                 }
             }
             finally

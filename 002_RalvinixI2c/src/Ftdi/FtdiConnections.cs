@@ -96,7 +96,8 @@ namespace Ralvinix.I2c.Ftdi
             {
                 if (f.handle == 0) // newly discovered devices
                 {
-                    FTCI2C.OpenExSerialNumber(f.description, f.serialNumber, out f.handle);
+                    if (FTCI2C.OpenExSerialNumber(f.description, f.serialNumber, out f.handle) != 0)
+                        continue; // not opened: busy or gone
                     FTCI2C.InitDevice(f.handle, 100000);
                     FTCI2C.SetMode(f.handle, 1); //2 = MSB/DAC3; 1 = MSB fast, no end stop
 

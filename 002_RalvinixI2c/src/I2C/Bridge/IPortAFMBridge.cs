@@ -46,8 +46,7 @@ namespace Ralvinix.I2c.Bridge
                 string reply = SerialPortManager.Instance(this.Handle).ReadString(cmd);
 
                 reply = reply.Replace("/XCC", String.Empty);
-                reply = reply.Replace("A", String.Empty); // A = ACK
-                reply = reply.Replace("N", String.Empty); // N = NAK - workaround for bad I2C commands - see issue 178
+                reply = reply.TrimStart('A', 'N'); // A = ACK, N = NAK before the data bytes - workaround for bad I2C commands - see issue 178
                 reply = reply.Replace("~", String.Empty);
                 reply = reply.Replace("*", String.Empty);
                 reply = reply.Trim();

@@ -73,6 +73,12 @@ namespace Ralvinix.I2c.Device
                 Single result2 = BitConverter.ToSingle(values, 0);
                 return (T)(object)result2;
             }
+            else if (typeof(T) == typeof(double))
+            {
+                long high = M24C64<Int32>.Read(handle, i2cAddr, memAddr);
+                uint low = (uint)M24C64<Int32>.Read(handle, i2cAddr, (ushort)(memAddr + 4));
+                return (T)(object)BitConverter.Int64BitsToDouble(high << 32 | low);
+            }
             else
             {
                 T result;
@@ -103,8 +109,15 @@ namespace Ralvinix.I2c.Device
                 Console.WriteLine("tmp=" + tmp.ToString("X"));
                 I2cBridges.Instance(handle).Write(i2cAddr, (ushort)memAddr, CmdNumBytes, tmp, (byte)(4));
             }
+            else if (typeof(T) == typeof(double))
+            {
+                // high word first, as the EEPROM keeps every value
+                long bits = BitConverter.DoubleToInt64Bits((double)(object)data);
+                M24C64<int>.Write(handle, i2cAddr, memAddr, (int)(bits >> 32));
+                M24C64<int>.Write(handle, i2cAddr, (ushort)(memAddr + 4), (int)bits);
+            }
             else
-            { Console.WriteLine("other"); }
+            { throw new Exception("M24C64.Write: type not supported"); }
 
             System.Threading.Thread.Sleep(WriteMemoryDelay);
         }
@@ -138,11 +151,12 @@ namespace Ralvinix.I2c.Device
                 cmd[0] = (byte)((memAddr >> 8) & 0xFF);
                 cmd[1] = (byte)((memAddr) & 0xFF);
                 string value = (string)(object)s1;
-                value = value.PadRight(16).Replace(" ", "\0");
+                value = value.PadRight(16, '\0');
                 ASCIIEncoding enc = new ASCIIEncoding();
                 byte[] data = enc.GetBytes(value);
 
                 I2cBridges.Instance(handle).Write(i2cAddr, cmd, CmdNumBytes, data, (byte)(16));
+                System.Threading.Thread.Sleep(WriteMemoryDelay);
             }
         }
 

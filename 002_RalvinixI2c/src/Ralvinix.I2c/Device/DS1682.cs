@@ -249,14 +249,6 @@ namespace Ralvinix.I2c.Device
             byte[] data = {0x00, 0x00, 0x00, 0x00, 0x00, 0x00, 0x00, 0x00, 0x00, 0x00};
             WriteUserMemory(handle, i2cAddr, data);
 
-            // Write disable flag
-
-            SetWriteDisableFlag(handle, i2cAddr, KeyWriteDisable);
-
-            // Write memory disable flag
-
-            SetWriteMemoryDisableFlag(handle, i2cAddr, KeyWriteMemoryDisable);
-
             // Reset enable
 
             SetResetEnable(handle, i2cAddr);
@@ -264,6 +256,14 @@ namespace Ralvinix.I2c.Device
             // Reset
 
             Reset(handle, i2cAddr, KeyReset);
+
+            // Write disable flag
+
+            SetWriteDisableFlag(handle, i2cAddr, KeyWriteDisable);
+
+            // Write memory disable flag
+
+            SetWriteMemoryDisableFlag(handle, i2cAddr, KeyWriteMemoryDisable);
 
             // Print device status
 

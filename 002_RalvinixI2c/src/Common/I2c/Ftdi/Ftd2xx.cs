@@ -1,3 +1,4 @@
+using System;
 using System.Runtime.InteropServices;
 using System.Text;
 
@@ -28,22 +29,22 @@ namespace Ralvinix.I2c.Ftdi
 		///<param name = "ftHandle"> see FT_282 classic programming guides</param>
 		[DllImport(Ftd2xxPath)]
 		private static extern uint FT_GetDeviceInfoDetail(uint index, out uint flags, out uint type, out uint id, out uint locationId,
-			[MarshalAs(UnmanagedType.LPArray)] byte[] serialNumber, [MarshalAs(UnmanagedType.LPArray)] byte[] description, out uint ftHandle);
+			[MarshalAs(UnmanagedType.LPArray)] byte[] serialNumber, [MarshalAs(UnmanagedType.LPArray)] byte[] description, out IntPtr ftHandle);
 
 		///<summary>
 		/// Open the device numbered iDevice and return its handle.
 		/// </summary>
 		[DllImport(Ftd2xxPath)]
-		private static extern uint FT_Open(int iDevice, out uint ftHandle);
+		private static extern uint FT_Open(int iDevice, out IntPtr ftHandle);
 
 		[DllImport(Ftd2xxPath)]
-		private static extern uint FT_OpenEx([MarshalAs(UnmanagedType.LPArray)] byte[] serialNumber, uint flags, out uint ftHandle);
+		private static extern uint FT_OpenEx([MarshalAs(UnmanagedType.LPArray)] byte[] serialNumber, uint flags, out IntPtr ftHandle);
 
 		///<summary>
 		/// Close an open device.
 		/// </summary>
 		[DllImport(Ftd2xxPath)]
-		private static extern uint FT_Close(uint ftHandle);
+		private static extern uint FT_Close(IntPtr ftHandle);
 
 		/// <summary>
 		/// SetTimeouts
@@ -55,7 +56,7 @@ namespace Ralvinix.I2c.Ftdi
 		/// <param name="readTimeout"> value to set read timeout value to (in milliseconds) </param>
 		/// <param name="writeTimeout"> value to set write timeout value to (in milliseconds) </param>
 		[DllImport(Ftd2xxPath)]
-		private static extern uint FT_SetTimeouts(uint ftHandle, uint readTimeout, uint writeTimeout);
+		private static extern uint FT_SetTimeouts(IntPtr ftHandle, uint readTimeout, uint writeTimeout);
 
 		/// <summary>
 		/// Returns the number of bytes in the receive queue
@@ -66,7 +67,7 @@ namespace Ralvinix.I2c.Ftdi
 		/// completes.
 		/// </summary>
 		[DllImport(Ftd2xxPath)]
-		private static extern uint FT_GetQueueStatus(uint ftHandle, out uint numberOfBytesInReceiveQueue);
+		private static extern uint FT_GetQueueStatus(IntPtr ftHandle, out uint numberOfBytesInReceiveQueue);
 
 		/// <summary>
 		/// Sets the special characters for the device.
@@ -78,7 +79,7 @@ namespace Ralvinix.I2c.Ftdi
 		/// By default event and error character insertion are disabled.
 		/// </summary>
 		[DllImport(Ftd2xxPath)]
-		private static extern uint FT_SetChars(uint ftHandle, char eventCharacter, char eventCharacterEnable, char errorCharacter, char errorCharacterEnable);
+		private static extern uint FT_SetChars(IntPtr ftHandle, char eventCharacter, char eventCharacterEnable, char errorCharacter, char errorCharacterEnable);
 
 		///<summary>
 		///ResetDevice
@@ -87,7 +88,7 @@ namespace Ralvinix.I2c.Ftdi
 		///reset the FT232R USB interface.
 		/// </summary>
 		[DllImport(Ftd2xxPath)]
-		private static extern uint FT_ResetDevice(uint ftHandle);
+		private static extern uint FT_ResetDevice(IntPtr ftHandle);
 
 		///<summary>
 		///SetUSBParameters
@@ -99,7 +100,7 @@ namespace Ralvinix.I2c.Ftdi
 		///<param name = "inTransferSize" > USB IN transfer size, multiple of 1024,maximum 65535</param>
 		///<param name = "outTransferSize" > USB OUT transfer size, multiple of 64,maximum 65535</param>
 		[DllImport(Ftd2xxPath)]
-		private static extern uint FT_SetUSBParameters(uint ftHandle, uint inTransferSize, uint outTransferSize);
+		private static extern uint FT_SetUSBParameters(IntPtr ftHandle, uint inTransferSize, uint outTransferSize);
 
 		#endregion DLL Import
 
@@ -143,7 +144,9 @@ namespace Ralvinix.I2c.Ftdi
 			{
 				descBuffer[i] = 0;
 			}
-			uint status = FT_GetDeviceInfoDetail(index, out flags, out type, out id, out locationId, serialBuffer, descBuffer, out ftHandle);
+			IntPtr handle;
+			uint status = FT_GetDeviceInfoDetail(index, out flags, out type, out id, out locationId, serialBuffer, descBuffer, out handle);
+			ftHandle = (uint)handle; // FtdiConnections tells new devices (0) from opened ones
 
 			serialNumber = Encoding.ASCII.GetString(serialBuffer).Trim('\0');
 			description = Encoding.ASCII.GetString(descBuffer).Trim('\0');
@@ -161,29 +164,29 @@ namespace Ralvinix.I2c.Ftdi
 		///<summary>
 		/// Open the device numbered iDevice and return its handle.
 		/// </summary>
-		public static uint Open(int iDevice, out uint ftHandle)
+		public static uint Open(int iDevice, out IntPtr ftHandle)
 		{
 			return FT_Open(iDevice, out ftHandle);
 		}
 
-		public static uint OpenExBySerialNumber(string serialNumber, out uint ftHandle)
+		public static uint OpenExBySerialNumber(string serialNumber, out IntPtr ftHandle)
 		{
 			byte[] buffer = new byte[16];
 			buffer = Encoding.ASCII.GetBytes(serialNumber + "\0");
 			return FT_OpenEx(buffer, 1 /*FT_OPEN_BY_SERIAL_NUMBER*/, out ftHandle);
 		}
 
-		public static uint Close(uint ftHandle)
+		public static uint Close(IntPtr ftHandle)
 		{
 			return FT_Close(ftHandle);
 		}
 
-		public static uint SetTimeouts(uint ftHandle, uint readTimeout, uint writeTimeout)
+		public static uint SetTimeouts(IntPtr ftHandle, uint readTimeout, uint writeTimeout)
 		{
 			return FT_SetTimeouts(ftHandle, readTimeout, writeTimeout);
 		}
 
-		public static uint GetQueueStatus(uint ftHandle, out uint numberOfBytesInReceiveQueue)
+		public static uint GetQueueStatus(IntPtr ftHandle, out uint numberOfBytesInReceiveQueue)
 		{
 			return FT_GetQueueStatus(ftHandle, out numberOfBytesInReceiveQueue);
 		}
@@ -197,12 +200,12 @@ namespace Ralvinix.I2c.Ftdi
 		///
 		/// By default event and error character insertion are disabled.
 		/// </summary>
-		public static uint SetChars(uint ftHandle, char eventCharacter, bool eventCharacterEnable, char errorCharacter, bool errorCharacterEnable)
+		public static uint SetChars(IntPtr ftHandle, char eventCharacter, bool eventCharacterEnable, char errorCharacter, bool errorCharacterEnable)
 		{
 			return FT_SetChars(ftHandle, eventCharacter, eventCharacterEnable ? (char)1 : (char)0, errorCharacter, errorCharacterEnable ? (char)1 : (char)0);
 		}
 
-		public static uint Reset(uint ftHandle)
+		public static uint Reset(IntPtr ftHandle)
 		{
 			return FT_ResetDevice(ftHandle);
 		}
@@ -210,7 +213,7 @@ namespace Ralvinix.I2c.Ftdi
 		///<summary>
 		/// Provides a way for the application to change the in and out transfer size.
 		/// </summary>
-		public static uint SetUsbParameters(uint ftHandle, uint inTransferSize, uint outTransferSize)
+		public static uint SetUsbParameters(IntPtr ftHandle, uint inTransferSize, uint outTransferSize)
 		{
 			return FT_SetUSBParameters(ftHandle, inTransferSize, outTransferSize);
 		}

@@ -84,6 +84,12 @@ namespace Ralvinix.I2c.Device
                 Single result2 = BitConverter.ToSingle(values, 0);
                 return (T)(object)result2;
             }
+            else if (typeof(T) == typeof(double))
+            {
+                ulong low = Stm32<UInt32>.Read(handle, i2cAddr, memAddr);
+                ulong high = Stm32<UInt32>.Read(handle, i2cAddr, (ushort)(memAddr + 4));
+                return (T)(object)BitConverter.Int64BitsToDouble((long)(high << 32 | low));
+            }
             else
             {
                 T result;
@@ -126,8 +132,15 @@ namespace Ralvinix.I2c.Device
                 UInt32 tmp = Endian.Convert((UInt32)BitConverter.SingleToInt32Bits(value));
                 I2cBridges.Instance(handle).Write(i2cAddr, (ushort)memAddr, CmdNumBytes, tmp, (byte)(4));
             }
+            else if (typeof(T) == typeof(double))
+            {
+                // low word first, as the STM32 keeps every value
+                ulong bits = (ulong)BitConverter.DoubleToInt64Bits((double)(object)data);
+                Stm32<uint>.Write(handle, i2cAddr, memAddr, (uint)bits);
+                Stm32<uint>.Write(handle, i2cAddr, (ushort)(memAddr + 4), (uint)(bits >> 32));
+            }
             else
-            { Console.WriteLine("other"); }
+            { throw new Exception("Stm32.Write: type not supported"); }
 
             System.Threading.Thread.Sleep(WriteMemoryDelay);
         }
@@ -161,11 +174,12 @@ namespace Ralvinix.I2c.Device
                 cmd[0] = (byte)((memAddr >> 8) & 0xFF);
                 cmd[1] = (byte)((memAddr) & 0xFF);
                 string value = (string)(object)s1;
-                value = value.PadRight(16).Replace(" ", "\0");
+                value = value.PadRight(length, '\0');
                 ASCIIEncoding enc = new ASCIIEncoding();
                 byte[] data = enc.GetBytes(value);
 
-                I2cBridges.Instance(handle).Write(i2cAddr, cmd, CmdNumBytes, data, (byte)(16));
+                I2cBridges.Instance(handle).Write(i2cAddr, cmd, CmdNumBytes, data, (byte)(length));
+                System.Threading.Thread.Sleep(WriteMemoryDelay);
             }
         }
 
