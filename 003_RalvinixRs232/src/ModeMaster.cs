@@ -130,7 +130,7 @@ namespace Ralvinix.Rs232
             {
                 throw new Exception("ModeMaster reported 'NO FOCUS'");
             }
-            else if (!double.TryParse(s, out d))
+            else if (!double.TryParse(s, System.Globalization.NumberStyles.Float, System.Globalization.CultureInfo.InvariantCulture, out d))
             {
                 throw new SystemException("Error parsing ModeMaster response: " + s);
             }

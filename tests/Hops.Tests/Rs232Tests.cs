@@ -1,4 +1,5 @@
 using System;
+using System.Globalization;
 using System.Text;
 using System.Threading;
 using Ralvinix.Rs232;
@@ -6,11 +7,28 @@ using Xunit;
 
 namespace Hops.Tests
 {
+    /// <summary>While alive, the current culture writes numbers as 1.234,5, as many machines do.</summary>
+    public sealed class CommaDecimals : IDisposable
+    {
+        private readonly CultureInfo saved = CultureInfo.CurrentCulture;
+
+        public CommaDecimals()
+        {
+            var culture = (CultureInfo)CultureInfo.InvariantCulture.Clone();
+            culture.NumberFormat.NumberDecimalSeparator = ",";
+            culture.NumberFormat.NumberGroupSeparator = ".";
+            CultureInfo.CurrentCulture = culture;
+        }
+
+        public void Dispose() => CultureInfo.CurrentCulture = saved;
+    }
+
     public class SerialPortTests
     {
         [Fact]
         public void QueriesParseRepliesAndNoReplyGivesDefaults()
         {
+            using var comma = new CommaDecimals(); // the devices answer 2.5 wherever the program runs
             using var stub = new DeviceStub("powermax", "COM11", "S?=hello", "I?=42", "D?=2.5", "H?=0x1F", "H2?=2a");
             var port = new SerialPort("COM11", 2400);
             Assert.Equal("hello", port.QueryString("S?\r"));
@@ -22,6 +40,8 @@ namespace Hops.Tests
             Assert.Equal(int.MinValue, port.QueryInteger("NONE?\r"));
             Assert.Equal(double.NaN, port.QueryDouble("NONE?\r"));
             Assert.Equal(0u, port.QueryHex("NONE?\r"));
+            Assert.Equal(int.MinValue, port.QueryInteger("S?\r")); // not a number
+            Assert.Equal(double.NaN, port.QueryDouble("S?\r"));
             port.Close();
             Assert.Equal(string.Empty, port.QueryString("S?\r"));
         }
@@ -67,6 +87,7 @@ namespace Hops.Tests
         [Fact]
         public void QueriesSettingsAndReading()
         {
+            using var comma = new CommaDecimals();
             using var stub = new DeviceStub("powermax", "COM13", "*IDN?=Coherent, Inc - PowerMax USB - 1.0", "SYST:STAT?=0",
                 "SYST:INF:TEMP?=24.5", "READ?=1.25E-3,0", "SYST:INF:SNUM?=\"0123A45\"",
                 "SYST:INF:CDAT?=\"2020-01-02\"", "SYST:INF:MDAT?=\"2019-03-04\"");
@@ -83,6 +104,15 @@ namespace Hops.Tests
             Assert.Equal("0123A45", pm.GetSerialNumber());
             Assert.Equal("2020-01-02", pm.GetCalibrationDate());
             Assert.Equal("2019-03-04", pm.GetManufactureDate());
+            pm.Close();
+        }
+
+        [Fact]
+        public void NoReadingGivesNaN()
+        {
+            using var stub = new DeviceStub("powermax", "COM16");
+            var pm = new PowerMax("COM16");
+            Assert.Equal(double.NaN, pm.GetPower());
             pm.Close();
         }
     }
@@ -121,6 +151,7 @@ namespace Hops.Tests
         [Fact]
         public void QueriesReturnNumbers()
         {
+            using var comma = new CommaDecimals();
             using var stub = new DeviceStub("modemaster", "COM14", "XMSQD=1.1", "YMSQD=1.2", "XE2W0=0.5", "YE2W0=0.6",
                 "XEZ0=10", "YEZ0=-20", "XEDIVG=1.5", "YEDIVG=1.6", "EASYMMETRY=0.9", "EASTIGMATISM=0.3");
             var mm = Open("COM14");

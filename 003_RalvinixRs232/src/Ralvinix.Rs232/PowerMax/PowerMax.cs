@@ -72,7 +72,7 @@ namespace Ralvinix.Rs232
         /// </summary>
         public void SetWavelength(double wavelength)
         {
-            serialPort.Write("CONF:WAVE " + wavelength + "\r");
+            serialPort.Write("CONF:WAVE " + wavelength.ToString(System.Globalization.CultureInfo.InvariantCulture) + "\r");
         }
 
         /// <summary>
@@ -119,12 +119,13 @@ namespace Ralvinix.Rs232
         }
 
         /// <summary>
-        /// Returns the power in W.
+        /// Returns the power in W, NaN when the detector gives no reading.
         /// </summary>
         public double GetPower()
         {
             string s = Read();
-            return Double.Parse(s.Split(',')[0]);
+            double watts;
+            return Double.TryParse(s.Split(',')[0], System.Globalization.NumberStyles.Float, System.Globalization.CultureInfo.InvariantCulture, out watts) ? watts : Double.NaN;
         }
 
         /// <summary>

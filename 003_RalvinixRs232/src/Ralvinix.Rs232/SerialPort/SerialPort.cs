@@ -171,7 +171,7 @@ namespace Ralvinix.Rs232
             int elapsed;
             do
             {
-                if (serialPort.BytesToRead == bytesExpected)
+                if (serialPort.BytesToRead >= bytesExpected)
                 {
                     return;
                 }
@@ -243,8 +243,7 @@ namespace Ralvinix.Rs232
                     FlushInputQueue();
                     Write(command);
                     s = Read();
-                    i = 0;
-                    int.TryParse(s, out i);
+                    i = int.Parse(s, System.Globalization.CultureInfo.InvariantCulture);
                 }
                 catch
                 {
@@ -265,8 +264,7 @@ namespace Ralvinix.Rs232
                     FlushInputQueue();
                     Write(command);
                     s = Read();
-                    d = 0;
-                    double.TryParse(s, out d);
+                    d = double.Parse(s, System.Globalization.NumberStyles.Float, System.Globalization.CultureInfo.InvariantCulture);
                 }
                 catch
                 {
