@@ -375,7 +375,7 @@ namespace HOPS_Data_Logger
             }
             catch
             {
-                ControllerAdc = string.Empty;
+                ControllerAdc = new string(',', 13); // one empty column for each in the header
             }
             try
             {
@@ -383,7 +383,7 @@ namespace HOPS_Data_Logger
             }
             catch
             {
-                ControllerDac = string.Empty;
+                ControllerDac = new string(',', 1);
             }
             try
             {
@@ -391,7 +391,7 @@ namespace HOPS_Data_Logger
             }
             catch
             {
-                ControllerPwm = string.Empty;
+                ControllerPwm = new string(',', 4);
             }
             try
             {
@@ -399,7 +399,7 @@ namespace HOPS_Data_Logger
             }
             catch
             {
-                ControllerGpio = string.Empty;
+                ControllerGpio = new string(',', 6);
             }
             try
             {
@@ -407,7 +407,7 @@ namespace HOPS_Data_Logger
             }
             catch
             {
-                HeadAdc = string.Empty;
+                HeadAdc = new string(',', 6);
             }
             try
             {
@@ -415,7 +415,7 @@ namespace HOPS_Data_Logger
             }
             catch
             {
-                HeadDac = string.Empty;
+                HeadDac = new string(',', 1);
             }
             try
             {
@@ -423,7 +423,7 @@ namespace HOPS_Data_Logger
             }
             catch
             {
-                HeadPwm = string.Empty;
+                HeadPwm = new string(',', 3);
             }
             try
             {
@@ -431,7 +431,7 @@ namespace HOPS_Data_Logger
             }
             catch
             {
-                HeadGpio = string.Empty;
+                HeadGpio = new string(',', 2);
             }
             Annotation = "#";
         }

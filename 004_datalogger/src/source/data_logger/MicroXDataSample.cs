@@ -280,7 +280,7 @@ namespace HOPS_Data_Logger
             }
             catch
             {
-                HeadAdc = string.Empty;
+                HeadAdc = new string(',', 7); // one empty column for each in the header
             }
             try
             {
@@ -288,7 +288,7 @@ namespace HOPS_Data_Logger
             }
             catch
             {
-                HeadDac = string.Empty;
+                HeadDac = new string(',', 1);
             }
             try
             {
@@ -296,7 +296,7 @@ namespace HOPS_Data_Logger
             }
             catch
             {
-                HeadPwm = string.Empty;
+                HeadPwm = new string(',', 3);
             }
             try
             {
@@ -304,7 +304,7 @@ namespace HOPS_Data_Logger
             }
             catch
             {
-                HeadGpio = string.Empty;
+                HeadGpio = new string(',', 3);
             }
             Annotation = "#";
         }
