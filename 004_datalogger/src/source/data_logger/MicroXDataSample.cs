@@ -204,7 +204,7 @@ namespace HOPS_Data_Logger
             }
             try
             {
-                HeatSinkTempDegC = double.Parse(facade.SendCommand("?THS"));
+                HeatSinkTempDegC = double.Parse(facade.SendCommand("?THS"), System.Globalization.CultureInfo.InvariantCulture);
             }
             catch
             {
