@@ -797,7 +797,7 @@ namespace Ralvinix.Hops.Ascii
 
     public bool GetMainTempBreakInterlock()
     {
-      return ((GetMainTempControlRegister() & 0x00000004) == 0) == true ? false : true;
+      return (GetMainTempControlRegister() & 0x00000004) != 0;
     }
 
     public bool GetMainTempServoEnable()
@@ -1184,7 +1184,7 @@ namespace Ralvinix.Hops.Ascii
       throw new NotSupportedException("G18.GetPowerSetpoint is not supported.");
     }
 
-    public void SetPowerSetpointMemory(double current)
+    public void SetPowerSetpointMemory(double power)
     {
       throw new NotSupportedException("G18.SetPowerSetpointMemory is not supported.");
     }
@@ -1308,7 +1308,7 @@ namespace Ralvinix.Hops.Ascii
 
     public ushort GetPhotodiodeGainMaximum()
     {
-      return (ushort)2047;
+      return 2047;
     }
 
     public double GetPowerFullScale()
