@@ -45,8 +45,8 @@ namespace Ralvinix.Hops.Facade {
 		void SetConfigurationWord(uint value);
 		void SetConfigurationCurrentLimit(double current);
 		void SetConfigurationMainTempSetpoint(double temp);
-		void SetConfigurationPowerSetpoint(double temp);
-		void SetConfigurationPowerLimit(double temp);
+		void SetConfigurationPowerSetpoint(double power);
+		void SetConfigurationPowerLimit(double power);
 
 	}
 }

@@ -2089,7 +2089,7 @@ namespace Ralvinix.Hops.I2c.Facade
 
 		#endregion
 
-		#region IIeee Implementation
+		#region IHead Configuration Implementation
 
 		public byte GetConfigurationByte0()
 		{
@@ -2837,7 +2837,7 @@ namespace Ralvinix.Hops.I2c.Facade
 
         #endregion
 
-		#region IDiagnostic Implementation
+		#region IIeee Implementation
 
 		public string GetControllerIdn()
 		{
