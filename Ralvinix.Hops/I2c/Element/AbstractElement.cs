@@ -24,7 +24,7 @@ namespace Ralvinix.Hops.I2c.Element
     {
         protected PrimitiveElement() { }
 
-        public override void Add(string s, AbstractElement element)
+        public override void Add(string key, AbstractElement element)
         {
             throw new global::System.Exception("PrimitiveElement.Add is not implemented.");
         }

@@ -13,7 +13,7 @@ namespace Ralvinix.Hops.I2c.Element
         /// <summary>
         /// Writes to a general purpose digital output bit.
         /// </summary>
-        /// <param name="word">true if 1, false if 0.</param>
-        void Write(bool word);
+        /// <param name="state">true if 1, false if 0.</param>
+        void Write(bool state);
     }
 }

@@ -82,7 +82,7 @@ namespace Ralvinix.Hops.I2c.Element
         {
             if (typeof(T) == typeof(string))
             {
-                M24C64<T>.Write(Handle, SlaveAddress, (uint)Location, value, Length);
+                M24C64<T>.Write(Handle, SlaveAddress, Location, value, Length);
             }
             else
             {
@@ -139,7 +139,7 @@ namespace Ralvinix.Hops.I2c.Element
         {
             if (typeof(T) == typeof(string))
             {
-                Stm32<T>.Write(Handle, SlaveAddress, (uint)Location, value, Length);
+                Stm32<T>.Write(Handle, SlaveAddress, Location, value, Length);
             }
             else
             {

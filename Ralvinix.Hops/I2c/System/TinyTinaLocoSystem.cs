@@ -16,14 +16,14 @@ namespace Ralvinix.Hops.I2c.System
             : base(handle, mode)
         {
             ControllerEeprom = new LocoControllerEeprom(handle);
-            HeadEeprom = new TinyTinaHeadEeprom(handle, 0xA4);
-            HeadTempCal = new TinyTinaHeadTempCal(handle, 0xA4);
+            HeadEeprom = new TinyTinaHeadEeprom(handle, I2cAddress.Stm32.Head);
+            HeadTempCal = new TinyTinaHeadTempCal(handle, I2cAddress.Stm32.Head);
             MainTemp = new LocoMainTemp(handle);
-            HourMeter = new Subsystem.TinyTinaHourMeter(handle, 0xA4);
+            HourMeter = new Subsystem.TinyTinaHourMeter(handle, I2cAddress.Stm32.Head);
             Ldd = new TinyTinaLocoLdd(handle);
             Adc = new LocoAdc(handle);
             Gpio = new LocoGpio(handle);
-            OpticsTemps = new TinyTinaOpticsTemps(handle, 0xA4);
+            OpticsTemps = new TinyTinaOpticsTemps(handle, I2cAddress.Stm32.Head);
 
             if (GetType() == typeof(TinyTinaLocoSystem))
                 Initialize();

@@ -33,14 +33,14 @@ namespace Ralvinix.Hops.I2c.System
         {
             Console.WriteLine("TinyTinaPoquitoSystem.constructor");
             ControllerEeprom = new TinyTinaPoquitoEeprom(handle);
-            HeadEeprom = new TinyTinaHeadEeprom(handle, 174);
-            HeadTempCal = new TinyTinaHeadTempCal(handle, 174);
+            HeadEeprom = new TinyTinaHeadEeprom(handle, I2cAddress.Stm32.Controller);
+            HeadTempCal = new TinyTinaHeadTempCal(handle, I2cAddress.Stm32.Controller);
             MainTemp = new TinyTinaPoquitoMainTemp(handle);
-            HourMeter = new TinyTinaHourMeter(handle, 174);
+            HourMeter = new TinyTinaHourMeter(handle, I2cAddress.Stm32.Controller);
             Ldd = new TinyTinaPoquitoLdd(handle);
             Adc = new PoquitoMainAdc(handle);
             Gpio = new PoquitoMainGpio(handle);
-            OpticsTemps = new TinyTinaOpticsTemps(handle, 174);
+            OpticsTemps = new TinyTinaOpticsTemps(handle, I2cAddress.Stm32.Controller);
             // Must do this if not called from a base class constructor       
             if (GetType() == typeof(TinyTinaPoquitoSystem))
             {

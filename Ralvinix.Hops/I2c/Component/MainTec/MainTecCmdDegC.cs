@@ -9,12 +9,8 @@ namespace Ralvinix.Hops.I2c.Component.MainTec
         public MainTecCmdDegC(string text, IDac dac)
             : base(text, dac)
         {
-            double degC;
-
-            degC = CodeToValue(0.0);
-            double minDegC = degC;
-            degC = CodeToValue(Dac.MaxLevel - 1);
-            double maxDegC = degC;
+            double minDegC = CodeToValue(0.0);
+            double maxDegC = CodeToValue(Dac.MaxLevel - 1);
             
             MsgOutOfRange = string.Format(
                 "Use {0:0.0}-{1:0.0} degC",
@@ -58,12 +54,8 @@ namespace Ralvinix.Hops.I2c.Component.MainTec
         public TinyTinaMainTecCmdPot(string text, IDac dac)
             : base(text, dac)
         {
-            double degC;
-
-            degC = ValueToCode(0.0);
-            double minDegC = degC;
-            degC = ValueToCode(255);
-            double maxDegC = degC;
+            double minDegC = ValueToCode(0.0);
+            double maxDegC = ValueToCode(255);
             
             MsgOutOfRange = string.Format(
                 "Use {0:0.0}-{1:0.0} degC",
@@ -98,16 +90,12 @@ namespace Ralvinix.Hops.I2c.Component.MainTec
         public TinyTinaMainTecCmdOhm(string text, IDac dac)
             : base(text, dac)
         {
-            double degC;
-
-            degC = CodeToValue(15);
-            double minDegC = degC;
-            degC = CodeToValue(35);
-            double maxDegC = degC;
+            double minOhm = CodeToValue(15);
+            double maxOhm = CodeToValue(35);
 
             MsgOutOfRange = string.Format(
                 "Use {0:0.0}-{1:0.0} ohm",
-                minDegC, maxDegC);
+                minOhm, maxOhm);
 
             Format = "0.000";
         }
@@ -122,8 +110,8 @@ namespace Ralvinix.Hops.I2c.Component.MainTec
 
         protected override double ValueToCode(double ohm)
         {
-            double degreeCed= Ralvinix.Common.Thermistor.OhmToDegC(ohm);
-            return degreeCed;
+            double degC= Ralvinix.Common.Thermistor.OhmToDegC(ohm);
+            return degC;
         }
     }
 

@@ -16,9 +16,9 @@ namespace Ralvinix.Hops.I2c.Component.SmallTec {
         }
 
         protected override double CodeToValue(double code) {
-            double v1 = (5.0 * code) / Adc.Levels;
-            double v = (2495.0 * vRef) / v1;
-            return v;
+            double voltAtAdc = (5.0 * code) / Adc.Levels;
+            double resistance = (2495.0 * vRef) / voltAtAdc;
+            return resistance;
         }
     }
 }

@@ -38,17 +38,17 @@ namespace Ralvinix.Hops.I2c.Component.TinaPt100
 
         protected override double CodeToValue(double code)
         {
-            var pctOfRange = (code * RAB / Dac.MaxLevel);
-            var rPt1000 = (pctOfRange + R2) * (R1 / R3);
+            var wiperOhm = (code * RAB / Dac.MaxLevel);
+            var rPt1000 = (wiperOhm + R2) * (R1 / R3);
 
             return rPt1000;
         }
 
         protected override double ValueToCode(double rPt1000)
         {
-            var resistorRatio = (R3 / R1 * rPt1000 - R2);
-            var pctRange = (resistorRatio * Dac.MaxLevel / RAB);
-            var code = (int)Math.Round(pctRange);
+            var wiperOhm = (R3 / R1 * rPt1000 - R2);
+            var calcCode = (wiperOhm * Dac.MaxLevel / RAB);
+            var code = (int)Math.Round(calcCode);
 
             return code;
         }

@@ -30,9 +30,9 @@ namespace Ralvinix.Hops.I2c.Component.TinaPt100
             R2 = r2;
             R3 = r3;
 
-            double minA = CodeToValue(0);
-            double maxA = CodeToValue(Dac.MaxLevel - 1);
-            MsgOutOfRange = String.Format("Use {0:0.0} - {1:0.0} ohm", minA, maxA);
+            double minOhm = CodeToValue(0);
+            double maxOhm = CodeToValue(Dac.MaxLevel - 1);
+            MsgOutOfRange = String.Format("Use {0:0.0} - {1:0.0} ohm", minOhm, maxOhm);
         }
 
         protected override double ValueToCode(double rPt1000)
