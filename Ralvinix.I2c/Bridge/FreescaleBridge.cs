@@ -31,7 +31,7 @@ namespace Ralvinix.I2c.Bridge
 			}
 		}
 
-		#region I2cBridgeBase Members
+		#region I2cBridge Members
 
 		///<summary>read a value from the I2C device</summary>
 		///<param name = "address" > 8-bit bus address</param>
@@ -118,6 +118,6 @@ namespace Ralvinix.I2c.Bridge
 		{
 		}
 
-		#endregion I2cBridgeBase Members
+		#endregion I2cBridge Members
 	}
 }

@@ -42,9 +42,9 @@ namespace Ralvinix.I2c.Bridge
             byte[] dataBuf = new byte[65536];
 
             if (alt)
-            { status = FTCI2C.ReadAlt(this.Handle, cmdString, (uint)(commandBytes + 1), dataBuf, (uint)dataBytes); }
+            { status = FTCI2C.ReadAlt(this.Handle, cmdString, (uint)(commandBytes + 1), dataBuf, dataBytes); }
             else
-            { status = FTCI2C.Read(this.Handle, cmdString, (uint)(commandBytes + 1), dataBuf, (uint)dataBytes); }
+            { status = FTCI2C.Read(this.Handle, cmdString, (uint)(commandBytes + 1), dataBuf, dataBytes); }
 
             uint retVal = 0;
             for (int i = 0; i < dataBytes; i++)
@@ -91,9 +91,9 @@ namespace Ralvinix.I2c.Bridge
             byte[] dataBuf = new byte[65536];
 
             if (alt)
-            { status = FTCI2C.ReadAlt(this.Handle, cmdString, (uint)(commandBytes + 1), dataBuf, (uint)dataBytes); }
+            { status = FTCI2C.ReadAlt(this.Handle, cmdString, (uint)(commandBytes + 1), dataBuf, dataBytes); }
             else
-            { status = FTCI2C.Read(this.Handle, cmdString, (uint)(commandBytes + 1), dataBuf, (uint)dataBytes); }
+            { status = FTCI2C.Read(this.Handle, cmdString, (uint)(commandBytes + 1), dataBuf, dataBytes); }
 
             if (status != 0)
             {
@@ -140,7 +140,7 @@ namespace Ralvinix.I2c.Bridge
                 byte[] dataString = new byte[65536];
                 dataString[0] = (byte)((data >> 8) & 0xFF);
                 dataString[1] = (byte)(data & 0xFF);
-                status = FTCI2C.Write(this.Handle, cmdString, (uint)(commandBytes + 1), dataString, (uint)dataBytes);
+                status = FTCI2C.Write(this.Handle, cmdString, (uint)(commandBytes + 1), dataString, dataBytes);
             }
             else if (dataBytes == 4)
             {
@@ -149,7 +149,7 @@ namespace Ralvinix.I2c.Bridge
                 dataString[1] = (byte)((data >> 16) & 0xFF);
                 dataString[2] = (byte)((data >> 8) & 0xFF);
                 dataString[3] = (byte)(data & 0xFF);
-                status = FTCI2C.Write(this.Handle, cmdString, (uint)(commandBytes + 1), dataString, (uint)dataBytes);
+                status = FTCI2C.Write(this.Handle, cmdString, (uint)(commandBytes + 1), dataString, dataBytes);
             }
             else
             {
@@ -199,23 +199,23 @@ namespace Ralvinix.I2c.Bridge
                 byte[] dataString = new byte[65536];
                 dataString[0] = (byte)(data[1] & 0xFF);
                 dataString[1] = (byte)(data[0] & 0xFF);
-                status = FTCI2C.Write(this.Handle, cmdString, (uint)(commandBytes + 1), dataString, (uint)dataBytes);
+                status = FTCI2C.Write(this.Handle, cmdString, (uint)(commandBytes + 1), dataString, dataBytes);
             }
             else if (dataBytes == 4)
             {
                 byte[] dataString = new byte[65536];
-                dataString[0] = (byte)(data[3]);
-                dataString[1] = (byte)(data[2]);
-                dataString[2] = (byte)(data[1]);
-                dataString[3] = (byte)(data[0]);
-                status = FTCI2C.Write(this.Handle, cmdString, (uint)(commandBytes + 1), dataString, (uint)dataBytes);
+                dataString[0] = data[3];
+                dataString[1] = data[2];
+                dataString[2] = data[1];
+                dataString[3] = data[0];
+                status = FTCI2C.Write(this.Handle, cmdString, (uint)(commandBytes + 1), dataString, dataBytes);
             }
             else if (dataBytes == 16)
             {
                 byte[] dataString = new byte[65536];
                 for (int i = 0; i < 16; i++)
                 { dataString[i] = data[i]; }
-                status = FTCI2C.Write(this.Handle, cmdString, (uint)(commandBytes + 1), dataString, (uint)dataBytes);
+                status = FTCI2C.Write(this.Handle, cmdString, (uint)(commandBytes + 1), dataString, dataBytes);
             }
             else
             {

@@ -92,9 +92,9 @@ namespace Ralvinix.I2c.Bridge
         protected void SetDestinationAddress(byte address)
         {
             string text = string.Format("/D{0:X2}\r", address);
-            string port = SerialPortManager.Instance(Handle).ReadString(text);
+            string reply = SerialPortManager.Instance(Handle).ReadString(text);
 
-            if (port.Contains("/I89"))
+            if (reply.Contains("/I89"))
             {
                 throw new Exception("IPortAI Destination Address: invalid command argument");
             }
@@ -103,55 +103,55 @@ namespace Ralvinix.I2c.Bridge
         protected string MasterTransmit(string text)
         {
             string message = string.Format("/T{0}\r", text);
-            var port = SerialPortManager.Instance(Handle).ReadString(message);
+            var reply = SerialPortManager.Instance(Handle).ReadString(message);
 
-            if (port.Contains("/SNA"))
+            if (reply.Contains("/SNA"))
             {
                 throw new Exception("IPort Master Transmit: slave not acknowledging");
             }
-            else if (port.Contains("/I81"))
+            else if (reply.Contains("/I81"))
             {
                 throw new Exception("IPort Master Transmit: iPort is busy, command ignored");
             }
-            else if (port.Contains("/I83"))
+            else if (reply.Contains("/I83"))
             {
                 throw new Exception("IPort Master Transmit: I2C arbitration loss");
             }
-            else if (port.Contains("/I88"))
+            else if (reply.Contains("/I88"))
             {
                 throw new Exception("IPort Master Transmit: iPort connection not opened");
             }
 
-            return port;
+            return reply;
         }
 
         protected string MasterRead(int numberOfBytes)
         {
             string text = string.Format("/R{0}\r", numberOfBytes);
-            string port = SerialPortManager.Instance(Handle).ReadString(text);
+            string reply = SerialPortManager.Instance(Handle).ReadString(text);
 
-            if (port.Contains("/SNA"))
+            if (reply.Contains("/SNA"))
             {
                 throw new Exception("IPort Master Read: slave not acknowledging");
             }
-            else if (port.Contains("/I81"))
+            else if (reply.Contains("/I81"))
             {
                 throw new Exception("IPort Master Read: iPort is busy, command ignored");
             }
-            else if (port.Contains("/I83"))
+            else if (reply.Contains("/I83"))
             {
                 throw new Exception("IPort Master Read: I2C arbitration loss");
             }
-            else if (port.Contains("/I88"))
+            else if (reply.Contains("/I88"))
             {
                 throw new Exception("IPort Master Read: iPort connection not opened");
             }
-            else if (port.Contains("/I89"))
+            else if (reply.Contains("/I89"))
             {
                 throw new Exception("IPort Master Read: invalid command argument");
             }
 
-            return port;
+            return reply;
         }
     }
 }

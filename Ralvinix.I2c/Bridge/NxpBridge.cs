@@ -17,7 +17,7 @@ namespace Ralvinix.I2c.Bridge
 			SerialPortManager.Instance(Handle).Open(RS232Baud);
 		}
 
-		#region I2cBridgeBase Members
+		#region I2cBridge Members
 
 		///<summary>read a value from the I2C device</summary>
 		///<param name = "address" > 8-bit bus address</param>
@@ -88,6 +88,6 @@ namespace Ralvinix.I2c.Bridge
 			SerialPortManager.Instance(Handle).WriteBytes(sentence, n);
 		}
 
-		#endregion I2cBridgeBase Members
+		#endregion I2cBridge Members
 	}
 }

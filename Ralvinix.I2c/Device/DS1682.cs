@@ -178,7 +178,7 @@ namespace Ralvinix.I2c.Device
         {
             byte dataNumBytes = 1;
             I2cBridges.Instance(handle).Write(i2cAddr,
-                memAddr, CmdNumBytes, (UInt32)b, dataNumBytes);
+                memAddr, CmdNumBytes, b, dataNumBytes);
         }
 
         // We must write the key byte twice to the Write Disable register to restore all

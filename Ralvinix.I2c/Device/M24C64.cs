@@ -56,19 +56,19 @@ namespace Ralvinix.I2c.Device
         {
             if (typeof(T) == typeof(byte))
             {
-                return (T)(object)((byte)I2cBridges.Instance(handle).Read(i2cAddr, (ushort)memAddr, CmdNumBytes, (byte)(1)));
+                return (T)(object)((byte)I2cBridges.Instance(handle).Read(i2cAddr, memAddr, CmdNumBytes, 1));
             }
             else if (typeof(T) == typeof(UInt16))
             {
-                return (T)(object)((UInt16)(I2cBridges.Instance(handle).Read(i2cAddr, (ushort)memAddr, CmdNumBytes, (byte)2)));
+                return (T)(object)((UInt16)(I2cBridges.Instance(handle).Read(i2cAddr, memAddr, CmdNumBytes, 2)));
             }
             else if (typeof(T) == typeof(Int32))
             {
-                return (T)(object)((Int32)(I2cBridges.Instance(handle).Read(i2cAddr, (ushort)memAddr, CmdNumBytes, (byte)(4))));
+                return (T)(object)((Int32)(I2cBridges.Instance(handle).Read(i2cAddr, memAddr, CmdNumBytes, 4)));
             }
             else if (typeof(T) == typeof(float))
             {
-                UInt32 result = I2cBridges.Instance(handle).Read(i2cAddr, (ushort)memAddr, CmdNumBytes, (byte)4);
+                UInt32 result = I2cBridges.Instance(handle).Read(i2cAddr, memAddr, CmdNumBytes, 4);
                 byte[] values = BitConverter.GetBytes(result);
                 Single result2 = BitConverter.ToSingle(values, 0);
                 return (T)(object)result2;
@@ -81,9 +81,7 @@ namespace Ralvinix.I2c.Device
             }
             else
             {
-                T result;
-                result = default(T);
-                return result;
+                return default(T);
             }
         }
 
@@ -91,15 +89,15 @@ namespace Ralvinix.I2c.Device
         {
             if (typeof(T) == typeof(byte))
             {
-                I2cBridges.Instance(handle).Write(i2cAddr, (ushort)memAddr, CmdNumBytes, (uint)((byte)(object)data), (byte)(1));
+                I2cBridges.Instance(handle).Write(i2cAddr, memAddr, CmdNumBytes, (byte)(object)data, 1);
             }
             else if (typeof(T) == typeof(ushort))
             {
-                I2cBridges.Instance(handle).Write(i2cAddr, (ushort)memAddr, CmdNumBytes, (uint)((ushort)(object)data), (byte)(2));
+                I2cBridges.Instance(handle).Write(i2cAddr, memAddr, CmdNumBytes, (ushort)(object)data, 2);
             }
             else if (typeof(T) == typeof(int))
             {
-                I2cBridges.Instance(handle).Write(i2cAddr, (ushort)memAddr, CmdNumBytes, (uint)((int)(object)data), (byte)(4));
+                I2cBridges.Instance(handle).Write(i2cAddr, memAddr, CmdNumBytes, (uint)((int)(object)data), 4);
             }
             else if (typeof(T) == typeof(float))
             {
@@ -107,7 +105,7 @@ namespace Ralvinix.I2c.Device
                 float value = (float)(object)data;
                 UInt32 tmp = (UInt32)BitConverter.SingleToInt32Bits(value);
                 Console.WriteLine("tmp=" + tmp.ToString("X"));
-                I2cBridges.Instance(handle).Write(i2cAddr, (ushort)memAddr, CmdNumBytes, tmp, (byte)(4));
+                I2cBridges.Instance(handle).Write(i2cAddr, memAddr, CmdNumBytes, tmp, 4);
             }
             else if (typeof(T) == typeof(double))
             {
@@ -132,14 +130,11 @@ namespace Ralvinix.I2c.Device
                 byte[] value = I2cBridges.Instance(handle).Read(i2cAddr, cmd, CmdNumBytes, (byte)(length));
                 ASCIIEncoding enc = new ASCIIEncoding();
                 string s1 = enc.GetString(value, 0, length).Replace("\0", string.Empty);
-                T result = (T)(object)s1;
-                return result;
+                return (T)(object)s1;
             }
             else
             {
-                T result;
-                result = default(T);
-                return result;
+                return default(T);
             }
         }
 
@@ -155,7 +150,7 @@ namespace Ralvinix.I2c.Device
                 ASCIIEncoding enc = new ASCIIEncoding();
                 byte[] data = enc.GetBytes(value);
 
-                I2cBridges.Instance(handle).Write(i2cAddr, cmd, CmdNumBytes, data, (byte)(16));
+                I2cBridges.Instance(handle).Write(i2cAddr, cmd, CmdNumBytes, data, 16);
                 System.Threading.Thread.Sleep(WriteMemoryDelay);
             }
         }
@@ -171,7 +166,7 @@ namespace Ralvinix.I2c.Device
         public void Write(T value)
         {
             if (typeof(T) == typeof(string))
-            { M24C64<T>.Write(this.Handle, this.Address, (uint)this.memAddr, value, this.length); }
+            { M24C64<T>.Write(this.Handle, this.Address, this.memAddr, value, this.length); }
             else
             { M24C64<T>.Write(this.Handle, this.Address, this.memAddr, value); }
         }

@@ -146,7 +146,7 @@ namespace Ralvinix.I2c.Device
 		///</summary>
 		static public void Write(uint handle, byte i2cAddr, byte cmd, byte data)
 		{
-			I2cBridges.Instance(handle).Write(i2cAddr, (ushort)cmd, CmdNumBytes, (uint)data, DataNumBytes);
+			I2cBridges.Instance(handle).Write(i2cAddr, cmd, CmdNumBytes, data, DataNumBytes);
 		}
 
 		///<summary>
@@ -154,7 +154,7 @@ namespace Ralvinix.I2c.Device
 		///</summary>
 		static public byte Read(uint handle, byte i2cAddr, byte cmd)
 		{
-			return (byte)I2cBridges.Instance(handle).Read(i2cAddr, (ushort)cmd, CmdNumBytes, DataNumBytes);
+			return (byte)I2cBridges.Instance(handle).Read(i2cAddr, cmd, CmdNumBytes, DataNumBytes);
 		}
 
 		#region INSTANCE METHODS

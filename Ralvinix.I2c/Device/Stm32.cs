@@ -56,29 +56,29 @@ namespace Ralvinix.I2c.Device
         {
             if (typeof(T) == typeof(byte))
             {
-                return (T)(object)((byte)I2cBridges.Instance(handle).Read(i2cAddr, (ushort)memAddr, CmdNumBytes, (byte)(1)));
+                return (T)(object)((byte)I2cBridges.Instance(handle).Read(i2cAddr, memAddr, CmdNumBytes, 1));
             }
             else if (typeof(T) == typeof(ushort))
             {
-                return (T)(object)Endian.Convert((UInt16)(I2cBridges.Instance(handle).Read(i2cAddr, (ushort)memAddr, CmdNumBytes, (byte)2)));
+                return (T)(object)Endian.Convert((UInt16)(I2cBridges.Instance(handle).Read(i2cAddr, memAddr, CmdNumBytes, 2)));
             }
             else if (typeof(T) == typeof(UInt32))
             {
-                UInt32 value = I2cBridges.Instance(handle).Read(i2cAddr, (ushort)memAddr, CmdNumBytes, (byte)(4));
-                return (T)(object)Endian.Convert((UInt32)value);
+                UInt32 value = I2cBridges.Instance(handle).Read(i2cAddr, memAddr, CmdNumBytes, 4);
+                return (T)(object)Endian.Convert(value);
             }
             else if (typeof(T) == typeof(Int16))
             {
-                return (T)(object)Endian.Convert((Int16)(I2cBridges.Instance(handle).Read(i2cAddr, (ushort)memAddr, CmdNumBytes, (byte)2)));
+                return (T)(object)Endian.Convert((Int16)(I2cBridges.Instance(handle).Read(i2cAddr, memAddr, CmdNumBytes, 2)));
             }
             else if (typeof(T) == typeof(Int32))
             {
-                UInt32 value = I2cBridges.Instance(handle).Read(i2cAddr, (ushort)memAddr, CmdNumBytes, (byte)(4));
+                UInt32 value = I2cBridges.Instance(handle).Read(i2cAddr, memAddr, CmdNumBytes, 4);
                 return (T)(object)Endian.Convert((Int32)value);
             }
             else if (typeof(T) == typeof(float))
             {
-                UInt32 result = I2cBridges.Instance(handle).Read(i2cAddr, (ushort)memAddr, CmdNumBytes, (byte)4);
+                UInt32 result = I2cBridges.Instance(handle).Read(i2cAddr, memAddr, CmdNumBytes, 4);
                 result = Endian.Convert(result);
                 byte[] values = BitConverter.GetBytes(result);
                 Single result2 = BitConverter.ToSingle(values, 0);
@@ -92,9 +92,7 @@ namespace Ralvinix.I2c.Device
             }
             else
             {
-                T result;
-                result = default(T);
-                return result;
+                return default(T);
             }
         }
 
@@ -102,35 +100,35 @@ namespace Ralvinix.I2c.Device
         {
             if (typeof(T) == typeof(byte))
             {
-                I2cBridges.Instance(handle).Write(i2cAddr, (ushort)memAddr, CmdNumBytes, (uint)((byte)(object)data), 
-                    (byte)(1));
+                I2cBridges.Instance(handle).Write(i2cAddr, memAddr, CmdNumBytes, (byte)(object)data, 
+                    1);
             }
             else if (typeof(T) == typeof(Int16))
             {
-                I2cBridges.Instance(handle).Write(i2cAddr, (ushort)memAddr, CmdNumBytes, 
-                    (uint)Endian.Convert((UInt16)((Int16)(object)data)), (byte)(2));
+                I2cBridges.Instance(handle).Write(i2cAddr, memAddr, CmdNumBytes, 
+                    Endian.Convert((UInt16)((Int16)(object)data)), 2);
             }
             else if (typeof(T) == typeof(ushort))
             {
-                I2cBridges.Instance(handle).Write(i2cAddr, (ushort)memAddr, CmdNumBytes, 
-                    (uint)Endian.Convert((UInt16)((ushort)(object)data)), (byte)(2));
+                I2cBridges.Instance(handle).Write(i2cAddr, memAddr, CmdNumBytes, 
+                    Endian.Convert((ushort)(object)data), 2);
             }
             else if (typeof(T) == typeof(int))
             {
-                I2cBridges.Instance(handle).Write(i2cAddr, (ushort)memAddr, CmdNumBytes, 
-                    (uint)Endian.Convert((UInt32)((int)(object)data)), (byte)(4));
+                I2cBridges.Instance(handle).Write(i2cAddr, memAddr, CmdNumBytes, 
+                    Endian.Convert((UInt32)((int)(object)data)), 4);
             }
             else if (typeof(T) == typeof(uint))
             {
-                I2cBridges.Instance(handle).Write(i2cAddr, (ushort)memAddr, CmdNumBytes, 
-                    (uint)Endian.Convert((UInt32)((uint)(object)data)), (byte)(4));
+                I2cBridges.Instance(handle).Write(i2cAddr, memAddr, CmdNumBytes, 
+                    Endian.Convert((uint)(object)data), 4);
             }
             else if (typeof(T) == typeof(float))
             {
                 // must handle Endian conversion here because compiler won't let us bit shift floats
                 float value = (float)(object)data;
                 UInt32 tmp = Endian.Convert((UInt32)BitConverter.SingleToInt32Bits(value));
-                I2cBridges.Instance(handle).Write(i2cAddr, (ushort)memAddr, CmdNumBytes, tmp, (byte)(4));
+                I2cBridges.Instance(handle).Write(i2cAddr, memAddr, CmdNumBytes, tmp, 4);
             }
             else if (typeof(T) == typeof(double))
             {
@@ -155,14 +153,11 @@ namespace Ralvinix.I2c.Device
                 byte[] value = I2cBridges.Instance(handle).Read(i2cAddr, cmd, CmdNumBytes, (byte)(length));
                 ASCIIEncoding enc = new ASCIIEncoding();
                 string s1 = enc.GetString(value, 0, length).Replace("\0", string.Empty);
-                T result = (T)(object)s1;
-                return result;
+                return (T)(object)s1;
             }
             else
             {
-                T result;
-                result = default(T);
-                return result;
+                return default(T);
             }
         }
 
@@ -194,7 +189,7 @@ namespace Ralvinix.I2c.Device
         public void Write(T value)
         {
             if (typeof(T) == typeof(string))
-            { Stm32<T>.Write(this.Handle, this.Address, (uint)this.memAddr, value, this.length); }
+            { Stm32<T>.Write(this.Handle, this.Address, this.memAddr, value, this.length); }
             else
             { Stm32<T>.Write(this.Handle, this.Address, this.memAddr, value); }
         }

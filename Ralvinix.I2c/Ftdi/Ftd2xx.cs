@@ -15,18 +15,18 @@ namespace Ralvinix.I2c.Ftdi
 		#region DLL Import
 
 		[DllImport(Ftd2xxPath)]
-		private static extern uint FT_CreateDeviceInfoList(out uint ftHandle);
+		private static extern uint FT_CreateDeviceInfoList(out uint numberOfDevices);
 
 		///<summary>
 		///Reads an entry from the device information list </summary>
 		///<param name = "index"> index of the entry in the device into list whose information is to be returned. </param>
-		///<param name = "flags"> see FT_282 classic programming guides</param>
-		///<param name = "type"> see FT_282 classic programming guides</param>
-		///<param name = "id"> see FT_282 classic programming guides</param>
-		///<param name = "locationId"> see FT_282 classic programming guides</param>
-		///<param name = "serialNumber"> see FT_282 classic programming guides</param>
-		///<param name = "description"> see FT_282 classic programming guides</param>
-		///<param name = "ftHandle"> see FT_282 classic programming guides</param>
+		///<param name = "flags"> see FT2xx Classic programming guide</param>
+		///<param name = "type"> see FT2xx Classic programming guide</param>
+		///<param name = "id"> see FT2xx Classic programming guide</param>
+		///<param name = "locationId"> see FT2xx Classic programming guide</param>
+		///<param name = "serialNumber"> see FT2xx Classic programming guide</param>
+		///<param name = "description"> see FT2xx Classic programming guide</param>
+		///<param name = "ftHandle"> see FT2xx Classic programming guide</param>
 		[DllImport(Ftd2xxPath)]
 		private static extern uint FT_GetDeviceInfoDetail(uint index, out uint flags, out uint type, out uint id, out uint locationId,
 			[MarshalAs(UnmanagedType.LPArray)] byte[] serialNumber, [MarshalAs(UnmanagedType.LPArray)] byte[] description, out IntPtr ftHandle);

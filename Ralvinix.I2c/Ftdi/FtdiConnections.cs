@@ -99,7 +99,7 @@ namespace Ralvinix.I2c.Ftdi
                     if (FTCI2C.OpenExSerialNumber(f.description, f.serialNumber, out f.handle) != 0)
                         continue; // not opened: busy or gone
                     FTCI2C.InitDevice(f.handle, 100000);
-                    FTCI2C.SetMode(f.handle, 1); //2 = MSB/DAC3; 1 = MSB fast, no end stop
+                    FTCI2C.SetMode(f.handle, 1); //1 = standard mode, 2 = fast mode
 
                     // add to recently added list
                     connectedList.Add(f.handle);
