@@ -4,9 +4,9 @@ namespace Ralvinix.Hops.I2c.Subsystem {
 
     public class HourMeter : AbstractHourMeter {
         public HourMeter(uint handle) {
-            Ds1682Hours = new HourMeterElement("Hour meter chip (hrs)", new Ds1682HourMeter(handle, 0xD6), "0.000");
+            Ds1682Hours = new HourMeterElement("Hour meter chip (hrs)", new Ds1682HourMeter(handle, I2cAddress.HourMeter), "0.000");
             OffsetCounts = new MemoryElement<int>("Hour Meter Offset (counts)",
-               new M24c64Memory<int>(handle, 0xA4, 380));
+               new M24c64Memory<int>(handle, I2cAddress.Eeprom.Head, EepromLocation.HeadHoursOffset));
 
             // not used
             ChipHours = null;

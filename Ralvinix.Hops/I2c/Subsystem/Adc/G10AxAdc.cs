@@ -11,8 +11,8 @@ namespace Ralvinix.Hops.I2c.Subsystem.Adc
 
         public G10AxAdc(uint handle)
         {
-            MainAdc = LocoAdc.CreateMainAdcArray(handle, 0x90);
-            TempAdc = AbstractAdc.CreateAdcArray("PT100", handle, 0x96);
+            MainAdc = LocoAdc.CreateMainAdcArray(handle, I2cAddress.Adc.PowerSupply);
+            TempAdc = AbstractAdc.CreateAdcArray("PT100", handle, I2cAddress.Adc.Pt1000);
         }
         #endregion
     }

@@ -11,7 +11,7 @@ namespace Ralvinix.Hops.I2c.Subsystem.Adc
 
         public LocoAdc(uint handle)
         {
-            MainAdc = CreateMainAdcArray(handle, 0x90);
+            MainAdc = CreateMainAdcArray(handle, I2cAddress.Adc.PowerSupply);
         }
 
         #endregion

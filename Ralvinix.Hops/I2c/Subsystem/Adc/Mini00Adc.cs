@@ -4,8 +4,8 @@ namespace Ralvinix.Hops.I2c.Subsystem.Adc {
 
     public sealed class Mini00Adc : AbstractAdc {
         public Mini00Adc(uint handle) {
-            MainAdc = PoquitoMainAdc.CreateMainAdcArray(handle, 0x90);
-            HeadAdc = PoquitoMezzanineAdc.CreateHeadAdcArray(handle, 0x94);
+            MainAdc = PoquitoMainAdc.CreateMainAdcArray(handle, I2cAddress.Adc.PowerSupply);
+            HeadAdc = PoquitoMezzanineAdc.CreateHeadAdcArray(handle, I2cAddress.Adc.HeadBoard);
         }
     }
 }

@@ -4,8 +4,8 @@ namespace Ralvinix.Hops.I2c.Subsystem.Adc {
 
     public sealed class MiniX640Adc : AbstractAdc {
         public MiniX640Adc(uint handle) {
-            MainAdc = LocoAdc.CreateMainAdcArray(handle, 0x90);
-            HeadAdc = MiniXAxAdc.CreateHeadAdcArray(handle, 0x94);
+            MainAdc = LocoAdc.CreateMainAdcArray(handle, I2cAddress.Adc.PowerSupply);
+            HeadAdc = MiniXAxAdc.CreateHeadAdcArray(handle, I2cAddress.Adc.HeadBoard);
         }
     }
 }

@@ -10,8 +10,8 @@ namespace Ralvinix.Hops.I2c.Subsystem.Adc
 
     public MiniXAxAdc(uint handle)
     {
-      MainAdc = LocoAdc.CreateMainAdcArray(handle, 0x90);
-      HeadAdc = CreateHeadAdcArray(handle, 0x94);
+      MainAdc = LocoAdc.CreateMainAdcArray(handle, I2cAddress.Adc.PowerSupply);
+      HeadAdc = CreateHeadAdcArray(handle, I2cAddress.Adc.HeadBoard);
     }
     #endregion
 

@@ -10,7 +10,7 @@ namespace Ralvinix.Hops.I2c.Subsystem.Adc
 
     public PoquitoMainAdc(uint handle)
     {
-      MainAdc = CreateMainAdcArray(handle, 0x90);
+      MainAdc = CreateMainAdcArray(handle, I2cAddress.Adc.PowerSupply);
     }
 
     public static AdcElement[] CreateMainAdcArray(uint handle, byte i2cAddress)

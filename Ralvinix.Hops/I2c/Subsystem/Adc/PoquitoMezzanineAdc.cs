@@ -11,7 +11,7 @@ namespace Ralvinix.Hops.I2c.Subsystem.Adc
 
         public PoquitoMezzanineAdc(uint handle)
         {
-            HeadAdc = CreateHeadAdcArray(handle, 0x94);
+            HeadAdc = CreateHeadAdcArray(handle, I2cAddress.Adc.HeadBoard);
         }
 
         #endregion

@@ -7,11 +7,11 @@ namespace Ralvinix.Hops.I2c.Subsystem.Adc
         public TinaAxAdc(uint handle)
         {
             // Main ADCs (s/b 9) on main logic board
-            MainAdc = LocoAdc.CreateMainAdcArray(handle, 0x90);
+            MainAdc = LocoAdc.CreateMainAdcArray(handle, I2cAddress.Adc.PowerSupply);
             // Head ADCs (s/b 4)
-            HeadAdc = CreateAdcArray("Head", handle, 0x94);
+            HeadAdc = CreateAdcArray("Head", handle, I2cAddress.Adc.HeadBoard);
             // Temp ADCs (s/b 10)
-            TempAdc = CreateAdcArray("PT100", handle, 0x96);
+            TempAdc = CreateAdcArray("PT100", handle, I2cAddress.Adc.Pt1000);
         }
     }
 }

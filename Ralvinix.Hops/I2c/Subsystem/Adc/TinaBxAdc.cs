@@ -5,11 +5,11 @@ namespace Ralvinix.Hops.I2c.Subsystem.Adc
     {
         public TinaBxAdc(uint handle)
         {
-            MainAdc = LocoAdc.CreateMainAdcArray(handle, 0x90);
+            MainAdc = LocoAdc.CreateMainAdcArray(handle, I2cAddress.Adc.PowerSupply);
 
-            HeadAdc = AbstractAdc.CreateAdcArray("Head", handle, 0x94);
+            HeadAdc = AbstractAdc.CreateAdcArray("Head", handle, I2cAddress.Adc.HeadBoard);
 
-            TempAdc = AbstractAdc.CreateAdcArray("PT100", handle, 0x96);
+            TempAdc = AbstractAdc.CreateAdcArray("PT100", handle, I2cAddress.Adc.Pt1000);
         }
 
     }

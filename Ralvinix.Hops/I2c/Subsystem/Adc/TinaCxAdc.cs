@@ -11,9 +11,9 @@ namespace Ralvinix.Hops.I2c.Subsystem.Adc
 
         public TinaCxAdc(uint handle)
         {
-            MainAdc = LocoAdc.CreateMainAdcArray(handle, 0x90);
-            HeadAdc = AbstractAdc.CreateAdcArray("Head", handle, 0x94);
-            TempAdc = AbstractAdc.CreateAdcArray("PT100", handle, 0x96);
+            MainAdc = LocoAdc.CreateMainAdcArray(handle, I2cAddress.Adc.PowerSupply);
+            HeadAdc = AbstractAdc.CreateAdcArray("Head", handle, I2cAddress.Adc.HeadBoard);
+            TempAdc = AbstractAdc.CreateAdcArray("PT100", handle, I2cAddress.Adc.Pt1000);
         }
         #endregion
     }

@@ -12,10 +12,10 @@ namespace Ralvinix.Hops.I2c.Subsystem.Adc
         public VerdinoDxAdc(uint handle)
         {
             // Main ADCs (s/b 9) on main logic board
-            MainAdc = LocoAdc.CreateMainAdcArray(handle, 0x90);
+            MainAdc = LocoAdc.CreateMainAdcArray(handle, I2cAddress.Adc.PowerSupply);
             // Head ADCs (s/b 0)
             // Temp ADCs (s/b 6)
-            TempAdc = CreateAdcArray("PT100", handle, 0x96);
+            TempAdc = CreateAdcArray("PT100", handle, I2cAddress.Adc.Pt1000);
         }
     }
 }

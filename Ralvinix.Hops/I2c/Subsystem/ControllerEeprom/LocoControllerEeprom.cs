@@ -10,10 +10,10 @@ namespace Ralvinix.Hops.I2c.Subsystem.ControllerEeprom
         public LocoControllerEeprom(uint handle)
             : base(handle)
         {
-            const byte address = 0xA0; // address for 24c64 EEPROM on Loco control board
+            const byte address = I2cAddress.Eeprom.Loco; // address for 24c64 EEPROM on Loco control board
 
             ControllerSerialNumber = new MemoryElement<string>("Power Supply Serial Number",
-                new M24c64Memory<string>(handle, address, 38, 10));
+                new M24c64Memory<string>(handle, address, EepromLocation.ControllerSerialNumber, 10));
         }
     }
 }

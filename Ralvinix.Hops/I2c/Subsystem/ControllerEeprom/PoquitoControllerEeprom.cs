@@ -14,7 +14,7 @@ namespace Ralvinix.Hops.I2c.Subsystem.ControllerEeprom
       ControllerSerialNumber = null;
 
       ControllerSerialNumber = new MemoryElement<string>("Power Supply Serial Number",
-        new M24c64Memory<string>(handle, 0xa4, 0x26, 0x10));
+        new M24c64Memory<string>(handle, 0xa4, EepromLocation.ControllerSerialNumber, EepromLength.ControllerSerialNumber));
     }
 
     #endregion

@@ -1,5 +1,6 @@
 using System.Collections.Generic;
 using Ralvinix.Hops.I2c.Element;
+using Ralvinix.Hops.I2c.System;
 using Ralvinix.I2c;
 using Ralvinix.I2c.Device;
 using System;
@@ -13,16 +14,16 @@ namespace Ralvinix.Hops.I2c.Subsystem.ControllerEeprom
     public TinyTinaPoquitoEeprom(uint handle)
       : base(handle)
     {
-      byte i2cAddress = 0xa4;
+      byte i2cAddress = I2cAddress.Eeprom.TinyTinaPoquito;
 
       ControllerSerialNumber = new MemoryElement<string>("Controller Serial Number",
-        new M24c64Memory<string>(handle, i2cAddress, 0x26, 0x10));
+        new M24c64Memory<string>(handle, i2cAddress, EepromLocation.ControllerSerialNumber, EepromLength.ControllerSerialNumber));
 
       HeadType = new MemoryElement<string>("Head Type on Controller",
-        new M24c64Memory<string>(handle, i2cAddress, 0x100, 0x10));
+        new M24c64Memory<string>(handle, i2cAddress, EepromLocation.HeadType, EepromLength.HeadType));
 
       ControllerFirmwareVersion = new MemoryElement<string>("Controller Firmware Version",
-        new Stm32Memory<string>(handle, 0xAE, 0xB0, 0x10));
+        new Stm32Memory<string>(handle, I2cAddress.Stm32.Controller, TinyTinaRegisterMap.Controller.FirmwareVersion, 0x10));
     }
 
     #endregion

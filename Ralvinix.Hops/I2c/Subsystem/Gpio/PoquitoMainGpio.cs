@@ -12,7 +12,7 @@ namespace Ralvinix.Hops.I2c.Subsystem.Gpio
 
             // Implies no redundancy in LDD Enable
             LddEnableCmd = new OutputBitElement("LDD Enable Cmd",
-                new Pca9555OutputBit(handle, 0x4a, 0), "1", "0", false);
+                new Pca9555OutputBit(handle, I2cAddress.Gpio.Loco5, 0), "1", "0", false);
             LddEnableAct = null;
             // Implies no remote interlock. 
             RemoteEnableCmd = null;

@@ -11,7 +11,7 @@ namespace Ralvinix.Hops.I2c.Subsystem.Gpio
     public TinaAxGpio(uint handle)
       : base(handle)
     {
-      Gpio2 = new IOPortElement("Digital IO (2) Head In/Out", new Pca9555IOPort(handle, 0x44));
+      Gpio2 = new IOPortElement("Digital IO (2) Head In/Out", new Pca9555IOPort(handle, I2cAddress.Gpio.Head2));
     }
     #endregion
   }

@@ -50,42 +50,42 @@ namespace Ralvinix.Hops.I2c.Subsystem.HeadEeprom
     {
         public CommonHeadEeprom(uint handle)
         {
-            CreateCommonItems(handle, 0xA4);
+            CreateCommonItems(handle, I2cAddress.Eeprom.Head);
         }
         public void CreateCommonItems(uint handle, byte address)
         {
             HeadSerialNumber = new MemoryElement<string>("Head Serial Number", 
-                new M24c64Memory<string>(handle, address, 0x0110));
+                new M24c64Memory<string>(handle, address, EepromLocation.HeadSerialNumber));
             HeadType = new MemoryElement<string>("Head Type", 
-                new M24c64Memory<string>(handle, address, 0x0100));
+                new M24c64Memory<string>(handle, address, EepromLocation.HeadType));
             Tag = new MemoryElement<string>("Head Tag", 
-                new M24c64Memory<string>(handle, address, 0x0000, 3));
+                new M24c64Memory<string>(handle, address, EepromLocation.HeadTag, EepromLength.HeadTag));
             BoardRev = new MemoryElement<string>("Head Board Rev", 
-                new M24c64Memory<string>(handle, address, 0x0160));
+                new M24c64Memory<string>(handle, address, EepromLocation.HeadBoardRevision));
             ConfigCurrentLim = new MemoryElement<float>("Config Current Limit (A)", 
-                new M24c64Memory<float>(handle, address, 0x0190), "0.000");
+                new M24c64Memory<float>(handle, address, EepromLocation.ConfigCurrentLim), "0.000");
             ConfigPowerLim = new MemoryElement<float>("Config Power Limit (mW)", 
-                new M24c64Memory<float>(handle, address, 0x0194), "0.000");
+                new M24c64Memory<float>(handle, address, EepromLocation.ConfigPowerLim), "0.000");
             ConfigPowerCmd = new MemoryElement<float>("Config Power Cmd (mW)", 
-                new M24c64Memory<float>(handle, address, 0x0198), "0.000");
+                new M24c64Memory<float>(handle, address, EepromLocation.ConfigPowerCmd), "0.000");
             ConfigMainTempCmd = new MemoryElement<float>("Config Temp Cmd (deg C)", 
-                new M24c64Memory<float>(handle, address, 0x019C), "0.000");
+                new M24c64Memory<float>(handle, address, EepromLocation.ConfigMainTempCmd), "0.000");
             Config0 = new MemoryElement<byte>("Config Byte 0", 
-                new M24c64Memory<byte>(handle, address, 0x01A0));
+                new M24c64Memory<byte>(handle, address, EepromLocation.ConfigByte0));
             Config1 = new MemoryElement<byte>("Config Byte 1", 
-                new M24c64Memory<byte>(handle, address, 0x01A1));
+                new M24c64Memory<byte>(handle, address, EepromLocation.ConfigByte1));
             Config2 = new MemoryElement<byte>("Config Byte 2", 
-                new M24c64Memory<byte>(handle, address, 0x01A2));
+                new M24c64Memory<byte>(handle, address, EepromLocation.ConfigByte2));
             Config3 = new MemoryElement<byte>("Config Byte 3", 
-                new M24c64Memory<byte>(handle, address, 0x01A3));
+                new M24c64Memory<byte>(handle, address, EepromLocation.ConfigByte3));
             HourMeterOffsetCounts = new MemoryElement<int>("Hour Meter Offset (counts)",
-                new M24c64Memory<int>(handle, address, 0x017C));
+                new M24c64Memory<int>(handle, address, EepromLocation.HeadHoursOffset));
             Wavelength = new MemoryElement<float>("Wavelength (nm)",
-                new M24c64Memory<float>(handle, address, 0x0178));
+                new M24c64Memory<float>(handle, address, EepromLocation.Wavelength));
             PowerFullScale = new MemoryElement<float>("Full Scale Power (W)", 
-                new M24c64Memory<float>(handle, address, 0x0170), "0.000");
+                new M24c64Memory<float>(handle, address, EepromLocation.FullScalePower), "0.000");
             CurrentFullScale = new MemoryElement<float>("Full Scale Current (A)", 
-                new M24c64Memory<float>(handle, address, 0x0174), "0.000");
+                new M24c64Memory<float>(handle, address, EepromLocation.FullScaleCurrent), "0.000");
         }
 
         public override void AddElements(ref List<PrimitiveElement> list)

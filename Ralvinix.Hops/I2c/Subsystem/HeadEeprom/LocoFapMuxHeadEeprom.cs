@@ -12,7 +12,7 @@ namespace Ralvinix.Hops.I2c.Subsystem.HeadEeprom
 
         public LocoFapMuxHeadEeprom(uint handle)
         {
-            CreateCommonItems(handle, 0xA4);
+            CreateCommonItems(handle, I2cAddress.Eeprom.Head);
         }
 
         #endregion
@@ -21,7 +21,7 @@ namespace Ralvinix.Hops.I2c.Subsystem.HeadEeprom
 
         public void CreateCommonItems(uint handle, byte address)
         {
-            HeadType = new MemoryElement<string>("Head Type", new M24c64Memory<string>(handle, address, 256));
+            HeadType = new MemoryElement<string>("Head Type", new M24c64Memory<string>(handle, address, EepromLocation.HeadType));
         }
 
         public override void AddElements(ref List<PrimitiveElement> list)

@@ -6,7 +6,7 @@ namespace Ralvinix.Hops.I2c.Subsystem.HeadTempCal {
     public class MiniXHeadTempCal : AbstractHeadTempCal {
 
         public MiniXHeadTempCal(uint handle) {
-            CreateMiniX640Items(handle, 0xA4);
+            CreateMiniX640Items(handle, I2cAddress.Eeprom.Head);
         }
 
         public MemoryElement<float> BrfVRef { get; protected set; }

@@ -11,7 +11,7 @@ namespace Ralvinix.Hops.I2c.Subsystem.HeadTempCal
         /// handle device handle.
         public TinaHeadTempCal(uint handle)
         {
-            byte address = 0xA4;  // address for 24c64 EEPROM on Viela head
+            byte address = I2cAddress.Eeprom.Head;  // address for 24c64 EEPROM on Viela head
             CreateTinaItems(handle, address);
         }
 

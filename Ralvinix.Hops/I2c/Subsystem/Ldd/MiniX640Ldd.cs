@@ -9,13 +9,13 @@ namespace Ralvinix.Hops.I2c.Subsystem.Ldd
             : base(handle)
         {
             FullScalePowerWattsValue = 10.0;
-            PowerLimCmd = new DacElement("Power Lim Cmd (W)", new Ad5254Dac(handle, 0x58, 2), FullScalePowerWattsValue);
-            PowerCmd = new DacElement("Power Cmd (W)", new X9119Dac(handle, 0x52), FullScalePowerWattsValue);
-            PowerAct = new AdcElement("Power Act Alt (W)", new Ads7828Adc(handle, 0x90, 5), FullScalePowerWattsValue);
-            PowerActAdc = new AdcElement("Power Act Alt (0-4095)", new Ads7828Adc(handle, 0x90, 5));
-            PhotodiodeGain = new DacElement("Photodiode Gain (0-1023)", new X9119Dac(handle, 0x54));
-            FullScaleCurrent = new MemoryElement<float>("Full Scale Current (A)", new M24c64Memory<float>(handle, (byte)164, (ushort)372));
-            FullScalePower = new MemoryElement<float>("Full Scale Power (W)", new M24c64Memory<float>(handle, (byte)164, (ushort)368));
+            PowerLimCmd = new DacElement("Power Lim Cmd (W)", new Ad5254Dac(handle, I2cAddress.Pot.PowerLimCmd, PotChannel.PowerLimCmd), FullScalePowerWattsValue);
+            PowerCmd = new DacElement("Power Cmd (W)", new X9119Dac(handle, I2cAddress.Pot.PowerCmd), FullScalePowerWattsValue);
+            PowerAct = new AdcElement("Power Act Alt (W)", new Ads7828Adc(handle, I2cAddress.Adc.PowerAct, AdcChannel.LocoPowerAct), FullScalePowerWattsValue);
+            PowerActAdc = new AdcElement("Power Act Alt (0-4095)", new Ads7828Adc(handle, I2cAddress.Adc.PowerAct, AdcChannel.LocoPowerAct));
+            PhotodiodeGain = new DacElement("Photodiode Gain (0-1023)", new X9119Dac(handle, I2cAddress.Pot.PhotodiodeGain));
+            FullScaleCurrent = new MemoryElement<float>("Full Scale Current (A)", new M24c64Memory<float>(handle, I2cAddress.Eeprom.Head, EepromLocation.FullScaleCurrent));
+            FullScalePower = new MemoryElement<float>("Full Scale Power (W)", new M24c64Memory<float>(handle, I2cAddress.Eeprom.Head, EepromLocation.FullScalePower));
         }
         protected double FullScalePowerWattsValue { get; set; }
 

@@ -11,21 +11,21 @@ namespace Ralvinix.Hops.I2c.Subsystem.Ldd
         {
             FullScaleCurrentAmpsValue = 20.0;
             CurrentLimCmd = new DacElement("Current Lim Cmd (A)",
-                new Ad5254Dac(handle, 0x58, 3), FullScaleCurrentAmpsValue);
+                new Ad5254Dac(handle, I2cAddress.Pot.CurrentLimCmd, PotChannel.CurrentLim), FullScaleCurrentAmpsValue);
             CurrentCmd = new DacElement("Current Cmd (A)",
-                new X9119Dac(handle, 0x52), FullScaleCurrentAmpsValue);
+                new X9119Dac(handle, I2cAddress.Pot.CurrentCmd), FullScaleCurrentAmpsValue);
             CurrentAct = new AdcElement("Current Act (A)",
-                new Ads7828Adc(handle, 0x90, 0), FullScaleCurrentAmpsValue);
+                new Ads7828Adc(handle, I2cAddress.Adc.CurrentAct, AdcChannel.CurrentAct), FullScaleCurrentAmpsValue);
             PowerLimCmd = new DacElement("Power Lim Cmd (W)",
-                new Ad5254Dac(handle, 0x58, 2), fullScaleWatts);
+                new Ad5254Dac(handle, I2cAddress.Pot.PowerLimCmd, PotChannel.PowerLimCmd), fullScaleWatts);
             PowerCmd = new DacElement("Power Cmd (W)",
-                new X9119Dac(handle, 0x52), fullScaleWatts);
+                new X9119Dac(handle, I2cAddress.Pot.PowerCmd), fullScaleWatts);
             PowerAct = new AdcElement("Power Act Alt (W)",
-                new Ads7828Adc(handle, 0x90, 2), fullScaleWatts);
+                new Ads7828Adc(handle, I2cAddress.Adc.PowerAct, AdcChannel.PoquitoPowerAct), fullScaleWatts);
             PowerActAdc = new AdcElement("Power Act Alt (0-4095)",
-                new Ads7828Adc(handle, 0x90, 2));
+                new Ads7828Adc(handle, I2cAddress.Adc.PowerAct, AdcChannel.PoquitoPowerAct));
             FullScalePower = new MemoryElement<float>("Full Scale Power (W)",
-                new M24c64Memory<float>(handle, 0xA4, 368));
+                new M24c64Memory<float>(handle, I2cAddress.Eeprom.Head, EepromLocation.FullScalePower));
 
         }
 

@@ -7,7 +7,7 @@ namespace Ralvinix.Hops.I2c.Subsystem.Ldd
         public PoquitoMezzanineLdd(uint handle)
             : base(handle)
         {
-            PhotodiodeGain = new DacElement("Photodiode Gain (0-1023)", new X9119Dac(handle, 0x54));
+            PhotodiodeGain = new DacElement("Photodiode Gain (0-1023)", new X9119Dac(handle, I2cAddress.Pot.PhotodiodeGain));
         }
     }
 }

@@ -14,21 +14,21 @@ namespace Ralvinix.Hops.I2c.Subsystem.Ldd
     {
       FullScalePowerWatts = 0.1;
 
-      PowerLimCmd = new DacElement("Power Lim Cmd (W)", new Ad5254Dac(handle, 0x58, 2), FullScalePowerWatts);
-      PowerCmd = new DacElement("Power Cmd (W)", new X9119Dac(handle, 0x52), FullScalePowerWatts);
-      PowerAct = new AdcElement("Power Act Alt (W)", new Ads7828Adc(handle, 0x90, 5), FullScalePowerWatts);
-      PowerActAdc = new AdcElement("Power Act Alt (0-4095)", new Ads7828Adc(handle, 0x90, 5));
+      PowerLimCmd = new DacElement("Power Lim Cmd (W)", new Ad5254Dac(handle, I2cAddress.Pot.PowerLimCmd, PotChannel.PowerLimCmd), FullScalePowerWatts);
+      PowerCmd = new DacElement("Power Cmd (W)", new X9119Dac(handle, I2cAddress.Pot.PowerCmd), FullScalePowerWatts);
+      PowerAct = new AdcElement("Power Act Alt (W)", new Ads7828Adc(handle, I2cAddress.Adc.PowerAct, AdcChannel.LocoPowerAct), FullScalePowerWatts);
+      PowerActAdc = new AdcElement("Power Act Alt (0-4095)", new Ads7828Adc(handle, I2cAddress.Adc.PowerAct, AdcChannel.LocoPowerAct));
 
-      PhotodiodeGain = new DacElement("Photodiode Gain (0-1023)", new X9119Dac(handle, 0x54));
+      PhotodiodeGain = new DacElement("Photodiode Gain (0-1023)", new X9119Dac(handle, I2cAddress.Pot.PhotodiodeGain));
 
-      HeadPowerActUV = new AdcElement("Head Power Act UV (W)", new Ads7828Adc(handle, 0x94, 6), FullScalePowerWatts);
-      HeadPowerActIR = new AdcElement("Head Power Act IR (W)", new Ads7828Adc(handle, 0x94, 7), FullScalePowerWatts);
+      HeadPowerActUV = new AdcElement("Head Power Act UV (W)", new Ads7828Adc(handle, I2cAddress.Adc.PowerActUV, AdcChannel.PowerActUV), FullScalePowerWatts);
+      HeadPowerActIR = new AdcElement("Head Power Act IR (W)", new Ads7828Adc(handle, I2cAddress.Adc.PowerActIR, AdcChannel.PowerActIR), FullScalePowerWatts);
 
       FullScaleCurrent = new MemoryElement<float>("Full Scale Current (A)",
-        new M24c64Memory<float>(handle, 0xa4, 0x174), "0.000");
+        new M24c64Memory<float>(handle, I2cAddress.Eeprom.Head, EepromLocation.FullScaleCurrent), "0.000");
 
       FullScalePower = new MemoryElement<float>("Full Scale Power (W)",
-        new M24c64Memory<float>(handle, 0xa4, 0x170), "0.000");
+        new M24c64Memory<float>(handle, I2cAddress.Eeprom.Head, EepromLocation.FullScalePower), "0.000");
     }
 
     #endregion

@@ -9,7 +9,7 @@ namespace Ralvinix.Hops.I2c.Subsystem.Ldd
         {
             // Constructors are supposed to be lightweight,
             // but we accept all the I2c in the Initialize.
-            HeadPowerLimCmd = new DacElement("Head Power Lim Cmd (W)", new X9119Dac(handle, 0x56), FullScalePowerWatts);
+            HeadPowerLimCmd = new DacElement("Head Power Lim Cmd (W)", new X9119Dac(handle, I2cAddress.Pot.HeadPowerLimCmd), FullScalePowerWatts);
         }
 
         public override void Initialize()

@@ -1,4 +1,5 @@
 using Ralvinix.Hops.I2c.Element;
+using Ralvinix.Hops.I2c.System;
 
 namespace Ralvinix.Hops.I2c.Subsystem.Ldd
 {
@@ -12,17 +13,17 @@ namespace Ralvinix.Hops.I2c.Subsystem.Ldd
             // use a dummy value here.
             FullScalePowerWattsValue = 0.1;
 
-            PowerLimCmd = new DacElement("Power Lim Cmd (W)", new Ad5254Dac(handle, 0x58, 2), FullScalePowerWattsValue);
-            PowerCmd = new DacElement("Power Cmd (W)", new X9119Dac(handle, 0x52), FullScalePowerWattsValue);
-            PowerAct = new AdcElement("Power Act Alt (W)", new Ads7828Adc(handle, 0x90, 5), FullScalePowerWattsValue);
-            PowerActAdc = new AdcElement("Power Act Alt (0-4095)", new Ads7828Adc(handle, 0x90, 5));
-            PhotodiodeGain = new DacElement("LDD Photodiode Gain", new Stm32PhotodiodeGainDac(handle, 0xA4, 0x0344, 0x0858));
+            PowerLimCmd = new DacElement("Power Lim Cmd (W)", new Ad5254Dac(handle, I2cAddress.Pot.PowerLimCmd, PotChannel.PowerLimCmd), FullScalePowerWattsValue);
+            PowerCmd = new DacElement("Power Cmd (W)", new X9119Dac(handle, I2cAddress.Pot.PowerCmd), FullScalePowerWattsValue);
+            PowerAct = new AdcElement("Power Act Alt (W)", new Ads7828Adc(handle, I2cAddress.Adc.PowerAct, AdcChannel.LocoPowerAct), FullScalePowerWattsValue);
+            PowerActAdc = new AdcElement("Power Act Alt (0-4095)", new Ads7828Adc(handle, I2cAddress.Adc.PowerAct, AdcChannel.LocoPowerAct));
+            PhotodiodeGain = new DacElement("LDD Photodiode Gain", new Stm32PhotodiodeGainDac(handle, I2cAddress.Stm32.Head, TinyTinaRegisterMap.Power.PhotodiodeGain, TinyTinaEepromMap.PhotodiodeGain));
             HeadPowerActUV = null;
             HeadPowerActIR = null;
-            FullScalePower = new MemoryElement<float>("Full Scale Power (W)", new Stm32Memory<float>(handle, (byte)0xA4, (ushort)0x0340), "0.000");
+            FullScalePower = new MemoryElement<float>("Full Scale Power (W)", new Stm32Memory<float>(handle, I2cAddress.Stm32.Head, TinyTinaRegisterMap.Power.FullScale), "0.000");
             PhotodiodeGainMax = 2047;
-            HeadPowerLimCmd = new DacElement("Head power limit ()", new Stm32Dac(handle, 0xA4, 0x036C, 0x0868), 1);
-            BreakInterlockOnFault = new OutputBitElement("Break Interlock On Fault", new Stm32OutputBit(handle, 0xA4, 0x0360, 1), "Break", "Don't Break", false);
+            HeadPowerLimCmd = new DacElement("Head power limit ()", new Stm32Dac(handle, I2cAddress.Stm32.Head, TinyTinaRegisterMap.Power.Limit, TinyTinaEepromMap.HeadPowerLimit), 1);
+            BreakInterlockOnFault = new OutputBitElement("Break Interlock On Fault", new Stm32OutputBit(handle, I2cAddress.Stm32.Head, TinyTinaRegisterMap.Power.CR, 1), "Break", "Don't Break", false);
 
             FullScalePowerWattsValue = 0.1;
         }

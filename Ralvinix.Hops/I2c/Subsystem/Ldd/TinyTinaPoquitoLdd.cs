@@ -1,4 +1,5 @@
 using Ralvinix.Hops.I2c.Element;
+using Ralvinix.Hops.I2c.System;
 
 namespace Ralvinix.Hops.I2c.Subsystem.Ldd
 {
@@ -15,21 +16,21 @@ namespace Ralvinix.Hops.I2c.Subsystem.Ldd
             // The full scale setting isn't actually controllable; these serve as placeholders.
             FullScaleCurrentAmpsValue = 20;
 
-            CurrentLimCmd = new DacElement("Current Lim Cmd (A)", new Ad5254Dac(handle, 0x58, 3), FullScaleCurrentAmpsValue);
-            CurrentCmd = new DacElement("Current Cmd (A)", new X9119Dac(handle, 0x52), FullScaleCurrentAmpsValue);
-            CurrentAct = new AdcElement("Current Act (A)", new Ads7828Adc(handle, 0x90, 0), FullScaleCurrentAmpsValue);
+            CurrentLimCmd = new DacElement("Current Lim Cmd (A)", new Ad5254Dac(handle, I2cAddress.Pot.CurrentLimCmd, PotChannel.CurrentLim), FullScaleCurrentAmpsValue);
+            CurrentCmd = new DacElement("Current Cmd (A)", new X9119Dac(handle, I2cAddress.Pot.CurrentCmd), FullScaleCurrentAmpsValue);
+            CurrentAct = new AdcElement("Current Act (A)", new Ads7828Adc(handle, I2cAddress.Adc.CurrentAct, AdcChannel.CurrentAct), FullScaleCurrentAmpsValue);
 
-            PowerLimCmd = new DacElement("Power Lim Cmd (W)", new Ad5254Dac(handle, 0x58, 2), FullScalePowerWattsValue);
-            PowerCmd = new DacElement("Power Cmd (W)", new X9119Dac(handle, 0x52), FullScalePowerWattsValue);
-            PowerAct = new AdcElement("Power Act Alt (W)", new Ads7828Adc(handle, 0x90, 2), FullScalePowerWattsValue);
-            PowerActAdc = new AdcElement("Power Act Alt (0-4095)", new Ads7828Adc(handle, 0x90, 2));
-            PhotodiodeGain = new DacElement("LDD Photodiode Gain", new Stm32PhotodiodeGainDac(handle, 0xAE, 0x0344, 0x0858));
+            PowerLimCmd = new DacElement("Power Lim Cmd (W)", new Ad5254Dac(handle, I2cAddress.Pot.PowerLimCmd, PotChannel.PowerLimCmd), FullScalePowerWattsValue);
+            PowerCmd = new DacElement("Power Cmd (W)", new X9119Dac(handle, I2cAddress.Pot.PowerCmd), FullScalePowerWattsValue);
+            PowerAct = new AdcElement("Power Act Alt (W)", new Ads7828Adc(handle, I2cAddress.Adc.PowerAct, AdcChannel.PoquitoPowerAct), FullScalePowerWattsValue);
+            PowerActAdc = new AdcElement("Power Act Alt (0-4095)", new Ads7828Adc(handle, I2cAddress.Adc.PowerAct, AdcChannel.PoquitoPowerAct));
+            PhotodiodeGain = new DacElement("LDD Photodiode Gain", new Stm32PhotodiodeGainDac(handle, I2cAddress.Stm32.Controller, TinyTinaRegisterMap.Power.PhotodiodeGain, TinyTinaEepromMap.PhotodiodeGain));
             HeadPowerActUV = null;
             HeadPowerActIR = null;
-            FullScalePower = new MemoryElement<float>("Full Scale Power (W)", new Stm32Memory<float>(handle, (byte)0xAE, (ushort)0x0340), "0.000");
+            FullScalePower = new MemoryElement<float>("Full Scale Power (W)", new Stm32Memory<float>(handle, I2cAddress.Stm32.Controller, TinyTinaRegisterMap.Power.FullScale), "0.000");
             PhotodiodeGainMax = 2047;
-            HeadPowerLimCmd = new DacElement("Head power limit (W)", new Stm32Dac(handle, 0xAE, 0x036C, 0x0868), 1);
-            BreakInterlockOnFault = new OutputBitElement("Break Interlock On Fault", new Stm32OutputBit(handle, 0xAE, 0x0360, 1), "Break", "Don't Break", false);
+            HeadPowerLimCmd = new DacElement("Head power limit (W)", new Stm32Dac(handle, I2cAddress.Stm32.Controller, TinyTinaRegisterMap.Power.Limit, TinyTinaEepromMap.HeadPowerLimit), 1);
+            BreakInterlockOnFault = new OutputBitElement("Break Interlock On Fault", new Stm32OutputBit(handle, I2cAddress.Stm32.Controller, TinyTinaRegisterMap.Power.CR, 1), "Break", "Don't Break", false);
         }
 
         public override void Initialize()

@@ -76,9 +76,9 @@ namespace Ralvinix.Hops.I2c.Subsystem.MainTemp
         public PoquitoMainTemp(uint handle)
             : base(handle)
         {
-            PotSlaveAddress = 92;
-            PotCmdChannel = 3;
-            AdcSlaveAddress = 148;
+            PotSlaveAddress = I2cAddress.Pot.PoquitoMainTempCmd;
+            PotCmdChannel = PotChannel.PoquitoMainTempCmd;
+            AdcSlaveAddress = I2cAddress.Adc.HeadBoard;
             AdcSenseChannel = 6;
             AdcDriveChannel = 7;
             FullScaleDriveVolt = 24;

@@ -8,13 +8,13 @@ namespace Ralvinix.Hops.I2c.Subsystem.MainTemp
         public LocoMainTemp(uint handle)
             : base(handle)
         {
-            PotSlaveAddress = 0x58;
-            PotCmdChannel = 0;
-            AdcSlaveAddress = 0x90;
-            AdcSenseChannel = 2;
-            AdcDriveChannel = 3;
+            PotSlaveAddress = I2cAddress.Pot.LocoMainTempCmd;
+            PotCmdChannel = PotChannel.LocoMainTempCmd;
+            AdcSlaveAddress = I2cAddress.Adc.PowerSupply;
+            AdcSenseChannel = AdcChannel.MainTempAct;
+            AdcDriveChannel = AdcChannel.MainTecDrive;
             FullScaleDriveVolt = 48.0;
-            EnableSlaveAddress = 0x40;
+            EnableSlaveAddress = I2cAddress.Gpio.Loco0;
             EnableBitNumber = 14;
 
             CreateMainTemp(handle);

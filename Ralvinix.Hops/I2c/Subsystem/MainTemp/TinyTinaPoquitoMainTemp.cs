@@ -13,7 +13,7 @@ namespace Ralvinix.Hops.I2c.Subsystem.MainTemp
             : base(handle)
         {
             string prefix = "Main ";
-            byte i2cAddress = 174;
+            byte i2cAddress = I2cAddress.Stm32.Controller;
 
             CmdDegC = new DacElement(prefix + "Temp Cmd (degC)", new Stm32Dac(handle, i2cAddress, TinyTinaRegisterMap.BaseTemp.SP,
                 TinyTinaEepromMap.BaseTemp.SP), "0.000");

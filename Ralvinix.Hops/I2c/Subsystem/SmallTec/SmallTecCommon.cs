@@ -89,31 +89,31 @@ namespace Ralvinix.Hops.I2c.Subsystem.SmallTec
             /// <summary>
             /// I2C Pot
             /// </summary>
-            public static readonly byte PotI2cAddress = 0x5C;
+            public static readonly byte PotI2cAddress = I2cAddress.Pot.SmallTecCmd;
             public static readonly byte[] PotCmdCh =
             {
-                1, 0
+                PotChannel.BrfTempCmd, PotChannel.ShgTempCmd
             };
             /// <summary>
             /// I2C ADC
             /// </summary>
-            public static readonly byte AdcI2cAddress = 0x94;
+            public static readonly byte AdcI2cAddress = I2cAddress.Adc.HeadBoard;
             public static readonly byte[] AdcActCh =
             {
-                2, 0
+                AdcChannel.BrfAct, AdcChannel.ShgAct
             };
             public static readonly byte[] AdcDriveCh =
             {
-                3, 1
+                AdcChannel.BrfDrive, AdcChannel.ShgDrive
             };
             public static readonly byte[] AdcVrefCh =
             {
-                5, 4
+                AdcChannel.BrfVref, AdcChannel.ShgVref
             };
             /// <summary>
             /// I2C Output port
             /// </summary>
-            public static readonly byte EnableI2cAddress = 0x44;
+            public static readonly byte EnableI2cAddress = I2cAddress.Gpio.Head2;
             public static readonly byte[] EnablePort =
             {
                 1, 1
@@ -125,7 +125,7 @@ namespace Ralvinix.Hops.I2c.Subsystem.SmallTec
             /// <summary>
             /// I2C Head EEPROM
             /// </summary>
-            public static readonly byte EepromI2cAddress = 0xA4;
+            public static readonly byte EepromI2cAddress = I2cAddress.Eeprom.Head;
             public static readonly ushort[] EepromLocationVref =
             {
                 60, 68

@@ -53,20 +53,20 @@ namespace Ralvinix.Hops.I2c.Subsystem.TinaPt100 {
             public static readonly string[] ChannelLetter = { "A", "B", "C", "D" };
             public static readonly string[] ChannelName = { "BRF", "SHG", "ETA", "THG" };
 
-            public static readonly byte PotI2cAddress = 0x5C;
+            public static readonly byte PotI2cAddress = I2cAddress.Pot.Pt100Cmd;
             public static readonly byte[] PotCmdChannel = { 0, 1, 2, 3 };
 
-            public static readonly byte AdcI2cAddress = 0x96;
+            public static readonly byte AdcI2cAddress = I2cAddress.Adc.Pt1000;
             public static readonly byte[] AdcActChannel = { 1, 3, 5, 7 };
             public static readonly byte[] AdcDriveChannel = { 0, 2, 4, 6 };
 
-            public static readonly byte EnableI2cAddress = 0x44;
+            public static readonly byte EnableI2cAddress = I2cAddress.Gpio.Head2;
             public static readonly byte[] EnableBit = { 15, 14, 13, 12 };
 
-            public static readonly byte FaultI2cAddress = 0x44;
+            public static readonly byte FaultI2cAddress = I2cAddress.Gpio.Head2;
             public static readonly byte[] FaultBit = { 3, 1, 2, 0 };
 
-            public static readonly byte EepromI2cAddress = 0xA4;
+            public static readonly byte EepromI2cAddress = I2cAddress.Eeprom.Head;
             public static readonly ushort[] EepromLocationR1 = { 288, 304, 320, 336 };
             public static readonly ushort[] EepromLocationR2 = { 292, 308, 324, 340 };
             public static readonly ushort[] EepromLocationR3 = { 296, 312, 328, 344 };
