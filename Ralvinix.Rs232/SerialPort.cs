@@ -209,8 +209,7 @@ namespace Ralvinix.Rs232
 
         public string Read()
         {
-            string s = serialPort.ReadTo("\r");
-            return s;
+            return serialPort.ReadTo("\r");
         }
 
         public string QueryString(string command)
