@@ -53,7 +53,7 @@ namespace HOPS_Data_Logger
 
         /// <summary>
         /// Reads what every head type logs; the subclasses read their own readings after it.
-        /// The uptimes have no command in the facades, so nothing is read here yet.
+        /// The uptimes have no command in the facades, so nothing is read here.
         /// </summary>
         public virtual void ReadLaserForTimer(ILaserFacade facade)
         {

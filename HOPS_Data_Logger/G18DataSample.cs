@@ -142,7 +142,7 @@ namespace HOPS_Data_Logger
             //Get readings from laser
             try
             {
-                Mode = ((facade as ILdd).IsCurrentMode()
+                Mode = (facade.IsCurrentMode()
                          ? CurrentPowerMode.Current
                          : CurrentPowerMode.Power);
             }
@@ -154,7 +154,7 @@ namespace HOPS_Data_Logger
             {
                 try
                 {
-                    Command = (facade as ILdd).GetCurrentSetpoint();
+                    Command = facade.GetCurrentSetpoint();
                 }
                 catch
                 {
@@ -165,7 +165,7 @@ namespace HOPS_Data_Logger
             {
                 try
                 {
-                    Command = (facade as ILdd).GetPowerSetpoint();
+                    Command = facade.GetPowerSetpoint();
                 }
                 catch
                 {
@@ -179,7 +179,7 @@ namespace HOPS_Data_Logger
             DateTime = DateTime.Now;
             try
             {
-                HeadHours = (facade as ITime).GetHeadHours();
+                HeadHours = facade.GetHeadHours();
             }
             catch
             {
@@ -187,7 +187,7 @@ namespace HOPS_Data_Logger
             }
             try
             {
-                FapHours = (facade as ITime).GetFapHours();
+                FapHours = facade.GetFapHours();
             }
             catch
             {
@@ -195,7 +195,7 @@ namespace HOPS_Data_Logger
             }
             try
             {
-                ControllerPowerWatts = (facade as ILdd).GetPowerSense();
+                ControllerPowerWatts = facade.GetPowerSense();
             }
             catch
             {
@@ -203,7 +203,7 @@ namespace HOPS_Data_Logger
             }
             try
             {
-                ControllerCurrentAmps = (facade as ILdd).GetCurrentSense();
+                ControllerCurrentAmps = facade.GetCurrentSense();
             }
             catch
             {
@@ -211,7 +211,7 @@ namespace HOPS_Data_Logger
             }
             try
             {
-                MainTempDegC = (facade as ITempMain).GetMainTempSenseDegC();
+                MainTempDegC = facade.GetMainTempSenseDegC();
             }
             catch
             {
@@ -219,7 +219,7 @@ namespace HOPS_Data_Logger
             }
             try
             {
-                BrfTempDegC = (facade as ITempBrf).GetBrfTempSenseDegC();
+                BrfTempDegC = facade.GetBrfTempSenseDegC();
             }
             catch
             {
@@ -227,7 +227,7 @@ namespace HOPS_Data_Logger
             }
             try
             {
-                ShgTempDegC = (facade as ITempShg).GetShgTempSenseDegC();
+                ShgTempDegC = facade.GetShgTempSenseDegC();
             }
             catch
             {
@@ -235,7 +235,7 @@ namespace HOPS_Data_Logger
             }
             try
             {
-                ThgTempDegC = (facade as ITempThg).GetThgTempSenseDegC();
+                ThgTempDegC = facade.GetThgTempSenseDegC();
             }
             catch
             {
@@ -243,7 +243,7 @@ namespace HOPS_Data_Logger
             }
             try
             {
-                EtalonTempDegC = (facade as ITempEta).GetEtaTempSenseDegC();
+                EtalonTempDegC = facade.GetEtaTempSenseDegC();
             }
             catch
             {
@@ -251,7 +251,7 @@ namespace HOPS_Data_Logger
             }
             try
             {
-                Fap1TempDegC = (facade as ITempFap).GetFap1TempSenseDegC();
+                Fap1TempDegC = facade.GetFap1TempSenseDegC();
             }
             catch
             {
@@ -259,7 +259,7 @@ namespace HOPS_Data_Logger
             }
             try
             {
-                Fap2TempDegC = (facade as ITempFap).GetFap2TempSenseDegC();
+                Fap2TempDegC = facade.GetFap2TempSenseDegC();
             }
             catch
             {
@@ -267,7 +267,7 @@ namespace HOPS_Data_Logger
             }
             try
             {
-                OpsTempDegC = (facade as ITempOps).GetOpsTempSenseDegC();
+                OpsTempDegC = facade.GetOpsTempSenseDegC();
             }
             catch
             {
@@ -275,7 +275,7 @@ namespace HOPS_Data_Logger
             }
             try
             {
-                MainDriveVolt = (facade as ITempMain).GetMainTempDriveVolt();
+                MainDriveVolt = facade.GetMainTempDriveVolt();
             }
             catch
             {
@@ -283,7 +283,7 @@ namespace HOPS_Data_Logger
             }
             try
             {
-                BrfDriveVolt = (facade as ITempBrf).GetBrfTempDriveVolt();
+                BrfDriveVolt = facade.GetBrfTempDriveVolt();
             }
             catch
             {
@@ -291,7 +291,7 @@ namespace HOPS_Data_Logger
             }
             try
             {
-                ShgDriveVolt = (facade as ITempShg).GetShgTempDriveVolt();
+                ShgDriveVolt = facade.GetShgTempDriveVolt();
             }
             catch
             {
@@ -299,7 +299,7 @@ namespace HOPS_Data_Logger
             }
             try
             {
-                ThgDriveVolt = (facade as ITempThg).GetThgTempDriveVolt();
+                ThgDriveVolt = facade.GetThgTempDriveVolt();
             }
             catch
             {
@@ -307,7 +307,7 @@ namespace HOPS_Data_Logger
             }
             try
             {
-                EtalonDriveVolt = (facade as ITempEta).GetEtaTempDriveVolt();
+                EtalonDriveVolt = facade.GetEtaTempDriveVolt();
             }
             catch
             {
@@ -315,7 +315,7 @@ namespace HOPS_Data_Logger
             }
             try
             {
-                FapDriveVolt = (facade as ITempFap).GetFapTempDriveVolt();
+                FapDriveVolt = facade.GetFapTempDriveVolt();
             }
             catch
             {
@@ -323,7 +323,7 @@ namespace HOPS_Data_Logger
             }
             try
             {
-                OpsDriveVolt = (facade as ITempOps).GetOpsTempDriveVolt();
+                OpsDriveVolt = facade.GetOpsTempDriveVolt();
             }
             catch
             {
@@ -331,7 +331,7 @@ namespace HOPS_Data_Logger
             }
             try
             {
-                LegacyFault = (facade as IFault).GetLegacyFault();
+                LegacyFault = facade.GetLegacyFault();
             }
             catch
             {
@@ -339,7 +339,7 @@ namespace HOPS_Data_Logger
             }
             try
             {
-                ControllerFault = (facade as IFault).GetControllerFault();
+                ControllerFault = facade.GetControllerFault();
             }
             catch
             {
@@ -347,7 +347,7 @@ namespace HOPS_Data_Logger
             }
             try
             {
-                ControllerFaultLatch = (facade as IFault).GetControllerFaultLatch();
+                ControllerFaultLatch = facade.GetControllerFaultLatch();
             }
             catch
             {
@@ -355,7 +355,7 @@ namespace HOPS_Data_Logger
             }
             try
             {
-                HeadFault = (facade as IFault).GetHeadFault();
+                HeadFault = facade.GetHeadFault();
             }
             catch
             {
@@ -363,7 +363,7 @@ namespace HOPS_Data_Logger
             }
             try
             {
-                HeadFaultLatch = (facade as IFault).GetHeadFaultLatch();
+                HeadFaultLatch = facade.GetHeadFaultLatch();
             }
             catch
             {
@@ -371,7 +371,7 @@ namespace HOPS_Data_Logger
             }
             try
             {
-                ControllerAdc = (facade as IDiagnostic).GetControllerAdc();
+                ControllerAdc = facade.GetControllerAdc();
             }
             catch
             {
@@ -379,7 +379,7 @@ namespace HOPS_Data_Logger
             }
             try
             {
-                ControllerDac = (facade as IDiagnostic).GetControllerDac();
+                ControllerDac = facade.GetControllerDac();
             }
             catch
             {
@@ -387,7 +387,7 @@ namespace HOPS_Data_Logger
             }
             try
             {
-                ControllerPwm = (facade as IDiagnostic).GetControllerPwm();
+                ControllerPwm = facade.GetControllerPwm();
             }
             catch
             {
@@ -395,7 +395,7 @@ namespace HOPS_Data_Logger
             }
             try
             {
-                ControllerGpio = (facade as IDiagnostic).GetControllerGpio();
+                ControllerGpio = facade.GetControllerGpio();
             }
             catch
             {
@@ -403,7 +403,7 @@ namespace HOPS_Data_Logger
             }
             try
             {
-                HeadAdc = (facade as IDiagnostic).GetHeadAdc();
+                HeadAdc = facade.GetHeadAdc();
             }
             catch
             {
@@ -411,7 +411,7 @@ namespace HOPS_Data_Logger
             }
             try
             {
-                HeadDac = (facade as IDiagnostic).GetHeadDac();
+                HeadDac = facade.GetHeadDac();
             }
             catch
             {
@@ -419,7 +419,7 @@ namespace HOPS_Data_Logger
             }
             try
             {
-                HeadPwm = (facade as IDiagnostic).GetHeadPwm();
+                HeadPwm = facade.GetHeadPwm();
             }
             catch
             {
@@ -427,7 +427,7 @@ namespace HOPS_Data_Logger
             }
             try
             {
-                HeadGpio = (facade as IDiagnostic).GetHeadGpio();
+                HeadGpio = facade.GetHeadGpio();
             }
             catch
             {

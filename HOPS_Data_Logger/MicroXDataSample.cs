@@ -95,7 +95,7 @@ namespace HOPS_Data_Logger
             //Get readings from laser
             try
             {
-                Mode = ((facade as ILdd).IsCurrentMode()
+                Mode = (facade.IsCurrentMode()
                          ? CurrentPowerMode.Current
                          : CurrentPowerMode.Power);
             }
@@ -107,7 +107,7 @@ namespace HOPS_Data_Logger
             {
                 try
                 {
-                    Command = (facade as ILdd).GetCurrentSetpoint();
+                    Command = facade.GetCurrentSetpoint();
                 }
                 catch
                 {
@@ -118,7 +118,7 @@ namespace HOPS_Data_Logger
             {
                 try
                 {
-                    Command = (facade as ILdd).GetPowerSetpoint();
+                    Command = facade.GetPowerSetpoint();
                 }
                 catch
                 {
@@ -132,7 +132,7 @@ namespace HOPS_Data_Logger
             DateTime = DateTime.Now;
             try
             {
-                HeadHours = (facade as ITime).GetHeadHours();
+                HeadHours = facade.GetHeadHours();
             }
             catch
             {
@@ -140,7 +140,7 @@ namespace HOPS_Data_Logger
             }
             try
             {
-                FapHours = (facade as ITime).GetFapHours();
+                FapHours = facade.GetFapHours();
             }
             catch
             {
@@ -148,7 +148,7 @@ namespace HOPS_Data_Logger
             }
             try
             {
-                ControllerPowerWatts = (facade as ILdd).GetPowerSense();
+                ControllerPowerWatts = facade.GetPowerSense();
             }
             catch
             {
@@ -156,7 +156,7 @@ namespace HOPS_Data_Logger
             }
             try
             {
-                ControllerCurrentAmps = (facade as ILdd).GetCurrentSense();
+                ControllerCurrentAmps = facade.GetCurrentSense();
             }
             catch
             {
@@ -164,7 +164,7 @@ namespace HOPS_Data_Logger
             }
             try
             {
-                MainTempDegC = (facade as ITempMain).GetMainTempSenseDegC();
+                MainTempDegC = facade.GetMainTempSenseDegC();
             }
             catch
             {
@@ -172,7 +172,7 @@ namespace HOPS_Data_Logger
             }
             try
             {
-                BrfTempDegC = (facade as ITempBrf).GetBrfTempSenseDegC();
+                BrfTempDegC = facade.GetBrfTempSenseDegC();
             }
             catch
             {
@@ -180,7 +180,7 @@ namespace HOPS_Data_Logger
             }
             try
             {
-                ShgTempDegC = (facade as ITempShg).GetShgTempSenseDegC();
+                ShgTempDegC = facade.GetShgTempSenseDegC();
             }
             catch
             {
@@ -188,7 +188,7 @@ namespace HOPS_Data_Logger
             }
             try
             {
-                ThgTempDegC = (facade as ITempThg).GetThgTempSenseDegC();
+                ThgTempDegC = facade.GetThgTempSenseDegC();
             }
             catch
             {
@@ -196,7 +196,7 @@ namespace HOPS_Data_Logger
             }
             try
             {
-                EtalonTempDegC = (facade as ITempEta).GetEtaTempSenseDegC();
+                EtalonTempDegC = facade.GetEtaTempSenseDegC();
             }
             catch
             {
@@ -212,7 +212,7 @@ namespace HOPS_Data_Logger
             }
             try
             {
-                MainDriveVolt = (facade as ITempMain).GetMainTempDriveVolt();
+                MainDriveVolt = facade.GetMainTempDriveVolt();
             }
             catch
             {
@@ -220,7 +220,7 @@ namespace HOPS_Data_Logger
             }
             try
             {
-                BrfDriveVolt = (facade as ITempBrf).GetBrfTempDriveVolt();
+                BrfDriveVolt = facade.GetBrfTempDriveVolt();
             }
             catch
             {
@@ -228,7 +228,7 @@ namespace HOPS_Data_Logger
             }
             try
             {
-                ShgDriveVolt = (facade as ITempShg).GetShgTempDriveVolt();
+                ShgDriveVolt = facade.GetShgTempDriveVolt();
             }
             catch
             {
@@ -236,7 +236,7 @@ namespace HOPS_Data_Logger
             }
             try
             {
-                ThgDriveVolt = (facade as ITempThg).GetThgTempDriveVolt();
+                ThgDriveVolt = facade.GetThgTempDriveVolt();
             }
             catch
             {
@@ -244,7 +244,7 @@ namespace HOPS_Data_Logger
             }
             try
             {
-                EtalonDriveVolt = (facade as ITempEta).GetEtaTempDriveVolt();
+                EtalonDriveVolt = facade.GetEtaTempDriveVolt();
             }
             catch
             {
@@ -252,7 +252,7 @@ namespace HOPS_Data_Logger
             }
             try
             {
-                LegacyFault = (facade as IFault).GetLegacyFault();
+                LegacyFault = facade.GetLegacyFault();
             }
             catch
             {
@@ -260,7 +260,7 @@ namespace HOPS_Data_Logger
             }
             try
             {
-                HeadFault = (facade as IFault).GetHeadFault();
+                HeadFault = facade.GetHeadFault();
             }
             catch
             {
@@ -268,7 +268,7 @@ namespace HOPS_Data_Logger
             }
             try
             {
-                HeadFaultLatch = (facade as IFault).GetHeadFaultLatch();
+                HeadFaultLatch = facade.GetHeadFaultLatch();
             }
             catch
             {
@@ -276,7 +276,7 @@ namespace HOPS_Data_Logger
             }
             try
             {
-                HeadAdc = (facade as IDiagnostic).GetHeadAdc();
+                HeadAdc = facade.GetHeadAdc();
             }
             catch
             {
@@ -284,7 +284,7 @@ namespace HOPS_Data_Logger
             }
             try
             {
-                HeadDac = (facade as IDiagnostic).GetHeadDac();
+                HeadDac = facade.GetHeadDac();
             }
             catch
             {
@@ -292,7 +292,7 @@ namespace HOPS_Data_Logger
             }
             try
             {
-                HeadPwm = (facade as IDiagnostic).GetHeadPwm();
+                HeadPwm = facade.GetHeadPwm();
             }
             catch
             {
@@ -300,7 +300,7 @@ namespace HOPS_Data_Logger
             }
             try
             {
-                HeadGpio = (facade as IDiagnostic).GetHeadGpio();
+                HeadGpio = facade.GetHeadGpio();
             }
             catch
             {
